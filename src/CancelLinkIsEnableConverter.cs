@@ -7,7 +7,6 @@ using System.Windows.Data;
 using System.Globalization;
 using IxtaVel.Common;
 using System.Security;
-using IxtaVel.Common.TLM;
 using System.Security.Permissions;
 
 namespace IxtaVel.PG
