@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows;
 using IxtaVel.Common;
 using IxtaVel.PG;
 using Xunit;
@@ -7,6 +10,28 @@ namespace PG.Tests
 {
     public class ReportTests
     {
+        [Fact]
+        public void RecentTransfersComeAsGridColumnsAndBindableObjects()
+        {
+            Session.SignIn();
+            // As FundsTransferReport loads the recent transfers: "0" dates, status 0, no bank.
+            ReportEventArgs report = Session.Report(r => r.GetFundsReport(string.Empty, 10, true, "0", "0", 0, string.Empty), (r, h) => r.GetFundsReportCompleted += h);
+
+            List<GridDataColumn> columns = report.BindableDataColumns;
+            Assert.Equal(new[] { "sTransactionId", "sTransactionDate", "nProductId", "sProductName", "sBankName", "nAmount", "sStatus", "RowIndentifier", "IsLoadingCompleted" }, columns.Select(c => c.ID));
+            Assert.Equal(new[] { "nProductId", "RowIndentifier", "IsLoadingCompleted" }, columns.Where(c => c.Visible == Visibility.Collapsed).Select(c => c.ID));
+            Assert.Equal(typeof(double), columns.Single(c => c.ID == "nAmount").DataType);
+            Assert.Equal(FilterType.Auto, columns.Single(c => c.ID == "sBankName").FilterType);
+
+            List<object> items = report.BindableDataSources["TBData"].Cast<object>().ToList();
+            Assert.Equal(new[] { "T0903", "T0901" }, items.Select(i => i.GetType().GetProperty("_sTransactionId").GetValue(i, null)));
+            object newest = items[0];
+            Assert.Equal("ING Vysya Bank", newest.GetType().GetProperty("_sBankName").GetValue(newest, null));
+            Assert.Equal(7500.0, newest.GetType().GetProperty("_nAmount").GetValue(newest, null));
+            Assert.IsType<Guid>(newest.GetType().GetProperty("RowIndentifier").GetValue(newest, null));
+            Assert.Equal("0", newest.GetType().GetProperty("IsLoadingCompleted").GetValue(newest, null));
+        }
+
         [Fact]
         public void FormattedGridDataSetTakesColumnsFromMetadataAndShowsAssignedOnes()
         {
@@ -28,8 +53,8 @@ namespace PG.Tests
             GridDataColumn side = table.lstGridDataColumns.Single(c => c.ID == "11");
             Assert.Equal("Buy/Sell", side.ActualName);
             Assert.Equal(FilterType.Auto, side.FilterType);
-            Assert.Equal(System.Windows.Visibility.Visible, side.Visible);
-            Assert.Equal(System.Windows.Visibility.Collapsed, table.lstGridDataColumns.Single(c => c.ID == "Cancel").Visible);
+            Assert.Equal(Visibility.Visible, side.Visible);
+            Assert.Equal(Visibility.Collapsed, table.lstGridDataColumns.Single(c => c.ID == "Cancel").Visible);
             Assert.Equal("B", table.lstGridDataRows[0]["_11"]);
             Assert.Equal("Cancel", table.lstGridDataRows[0]["_Cancel"]);
         }

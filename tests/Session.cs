@@ -2,8 +2,10 @@ extern alias PGService;
 
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading;
 using IxtaVel.Common;
+using IxtaVel.PG;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -33,6 +35,52 @@ namespace PG.Tests
             User.OCTransactionId = "1";
             User.AllowedSegments = new List<string> { "1", "2" };
             User.AllowedProductsList = new Dictionary<string, string> { { "1", "NSE Equity" }, { "2", "NSE Derivatives" }, { "3", "MCX Commodity" }, { "8", "Mutual Fund" } };
+        }
+
+        /// <summary>
+        /// Waits until a condition holds, for screens whose loads raise no event.
+        /// </summary>
+        public static void WaitUntil(Func<bool> condition)
+        {
+            DateTime dtEnd = DateTime.Now.AddSeconds(20);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < dtEnd, "no reply from the service");
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Runs a report request and returns the args its completion event carries.
+        /// </summary>
+        public static ReportEventArgs Report(Action<Reports> request, Action<Reports, EventHandler<ReportEventArgs>> subscribe)
+        {
+            ReportEventArgs objArgs = null;
+            ManualResetEvent evtDone = new ManualResetEvent(false);
+            Reports objReports = new Reports();
+            subscribe(objReports, (sender, e) => { objArgs = e; evtDone.Set(); });
+            request(objReports);
+            Wait(evtDone);
+            return objArgs;
+        }
+
+        /// <summary>
+        /// What the screens showed (message boxes, script calls, windows) while the action ran.
+        /// </summary>
+        public static string Shown(Action action)
+        {
+            TextWriter objOut = Console.Out;
+            StringWriter objShown = new StringWriter();
+            Console.SetOut(objShown);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(objOut);
+            }
+            return objShown.ToString();
         }
 
         /// <summary>

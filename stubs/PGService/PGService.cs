@@ -45,6 +45,14 @@ namespace IxtaVel.PG.Service
         }
 
         /// <summary>
+        /// The client a report request names (reports key their fields by ColumnEnum), or null.
+        /// </summary>
+        private PGClient GetReportClient(Dictionary<string, string> dFields)
+        {
+            return objData.GetClient(PGData.Field(dFields, ColumnEnum.nUserId));
+        }
+
+        /// <summary>
         /// The client's products that the request's product list allows.
         /// </summary>
         private static List<PGProduct> AllowedProducts(PGClient objClient, Dictionary<string, string> dFields)
@@ -365,7 +373,7 @@ namespace IxtaVel.PG.Service
         public WebGenericResponse GetFundsReport(string strRequest, string strOCToken, string strOCTransactionId)
         {
             Dictionary<string, string> dFields = PGData.ReadRequest(strRequest);
-            PGClient objClient = GetClient(dFields);
+            PGClient objClient = GetReportClient(dFields);
             if (objClient == null)
                 return Respond(false, "Unknown client");
             string strProductId = PGData.Field(dFields, ColumnEnum.nProductId);
@@ -395,7 +403,7 @@ namespace IxtaVel.PG.Service
         public WebGenericResponse GetPayoutReport(string strRequest, string strOCToken, string strOCTransactionId, int intRecordsCount)
         {
             Dictionary<string, string> dFields = PGData.ReadRequest(strRequest);
-            PGClient objClient = GetClient(dFields);
+            PGClient objClient = GetReportClient(dFields);
             if (objClient == null)
                 return Respond(false, "Unknown client");
             string strProductId = PGData.Field(dFields, ColumnEnum.nProductId);
@@ -414,19 +422,19 @@ namespace IxtaVel.PG.Service
         }
 
         /// <summary>
-        /// Allocations by the products moved from and to ("0" for any) and dates (dd-MMM-yyyy,
+        /// Allocations by the products moved from and to ("0" or empty for any) and dates (dd-MMM-yyyy,
         /// empty for any).
         /// </summary>
         public WebGenericResponse GetFundAllocationReport(string strRequest, string strOCToken, string strOCTransactionId)
         {
             Dictionary<string, string> dFields = PGData.ReadRequest(strRequest);
-            PGClient objClient = GetClient(dFields);
+            PGClient objClient = GetReportClient(dFields);
             if (objClient == null)
                 return Respond(false, "Unknown client");
             string strFrom = PGData.Field(dFields, ColumnEnum.nAllocFromProductCode);
             string strTo = PGData.Field(dFields, ColumnEnum.nAllocToProductCode);
             IEnumerable<PGTransaction> allocations = Transactions(objClient, "Allocation", dFields, "dd-MMM-yyyy").Where(t =>
-                (strFrom == "0" || t.ProductId == strFrom) && (strTo == "0" || t.ToProductId == strTo));
+                (strFrom == "0" || strFrom == string.Empty || t.ProductId == strFrom) && (strTo == "0" || strTo == string.Empty || t.ToProductId == strTo));
             string[][] arrColumns =
             {
                 new string[] { "sRequestId", "Request Id", "System.String", "Default" },
@@ -447,7 +455,7 @@ namespace IxtaVel.PG.Service
         public WebGenericResponse GetFundWithdrawReport(string strRequest, string strOCToken, string strOCTransactionId)
         {
             Dictionary<string, string> dFields = PGData.ReadRequest(strRequest);
-            PGClient objClient = GetClient(dFields);
+            PGClient objClient = GetReportClient(dFields);
             if (objClient == null)
                 return Respond(false, "Unknown client");
             string strStatus = PGData.Field(dFields, ColumnEnum.sRedeptionStatus);

@@ -1,0 +1,95 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using IxtaVel.Common;
+using IxtaVel.PG;
+using Xunit;
+
+namespace PG.Tests
+{
+    public class AllocationTests
+    {
+        [Fact]
+        public void AllocationMovesTheAmountAndTheReportListsIt()
+        {
+            Session.SignIn();
+            ManualResetEvent evtLoaded = new ManualResetEvent(false);
+            AllocationViewModel viewModel = new AllocationViewModel();
+            viewModel.LoadCompleted += () => evtLoaded.Set();
+            Session.Wait(evtLoaded);
+            Assert.Equal(new[] { "0", "1", "2", "3", "8" }, viewModel.FromProducts.Select(p => p.ProductId));
+            Assert.Equal(new[] { "0" }, viewModel.ToProducts.Select(p => p.ProductId));
+
+            viewModel.SelectedFromProduct = viewModel.FromProducts.Single(p => p.ProductId == "1");
+            Assert.Equal(new[] { "0", "2", "3" }, viewModel.ToProducts.Select(p => p.ProductId));
+            double dblFrom = double.Parse(viewModel.SelectedFromProduct.ProductBalance, CultureInfo.InvariantCulture);
+            double dblTo = double.Parse(viewModel.ToProducts.Single(p => p.ProductId == "2").ProductBalance, CultureInfo.InvariantCulture);
+            viewModel.SelectedToProduct = viewModel.ToProducts.Single(p => p.ProductId == "2");
+            viewModel.AllocAmount = 1000;
+            viewModel.CheckPrimaryValidations();
+            Assert.False(viewModel.HasErrors);
+
+            bool blStatus = false;
+            ManualResetEvent evtSubmitted = new ManualResetEvent(false);
+            viewModel.SubmitCompleted += (status, message) => { blStatus = status; evtSubmitted.Set(); };
+            viewModel.Submit();
+            Session.Wait(evtSubmitted);
+            Assert.True(blStatus);
+
+            // As AllocationView does on success: the products again, for their new balances.
+            evtLoaded.Reset();
+            viewModel.SetProducts();
+            Session.Wait(evtLoaded);
+            Assert.Equal((dblFrom - 1000).ToString("0.00", CultureInfo.InvariantCulture), viewModel.FromProducts.Single(p => p.ProductId == "1").ProductBalance);
+            Assert.Equal((dblTo + 1000).ToString("0.00", CultureInfo.InvariantCulture), viewModel.FromProducts.Single(p => p.ProductId == "2").ProductBalance);
+
+            // FundAllocationReport's default load, AllocationView's reload and a filtered search.
+            string strToday = DateTime.Today.ToString("dd-MMM-yyyy");
+            Action<Reports>[] requests =
+            {
+                r => r.GetFundAllocReport(string.Empty, "0", "0", string.Empty, string.Empty, 10, "A", "A", "Ac"),
+                r => r.GetFundAllocReport("0", string.Empty, string.Empty, string.Empty, string.Empty, 10, "A", "A", "Ac"),
+                r => r.GetFundAllocReport(string.Empty, "1", "2", strToday, strToday, 0, "A", string.Empty, "Ac")
+            };
+            foreach (Action<Reports> request in requests)
+            {
+                ReportEventArgs report = Session.Report(request, (r, h) => r.GetFundAllocReportCompleted += h);
+                Assert.Contains(report.BindableGridDataTable.lstGridDataRows, r => (string)r["_sFromProduct"] == "NSE Equity" && (string)r["_sToProduct"] == "NSE Derivatives" && (double)r["_nAmount"] == 1000);
+            }
+        }
+
+        [Fact]
+        public void ChecksRejectInTheirOrder()
+        {
+            Session.SignIn();
+            ManualResetEvent evtLoaded = new ManualResetEvent(false);
+            AllocationViewModel viewModel = new AllocationViewModel();
+            viewModel.LoadCompleted += () => evtLoaded.Set();
+            Session.Wait(evtLoaded);
+
+            viewModel.CheckPrimaryValidations();
+            Assert.Equal(new[] { "Please select Move From Product" }, viewModel.GetErrors(null).Cast<string>());
+            viewModel.SelectedFromProduct = viewModel.FromProducts.Single(p => p.ProductId == "3");
+            viewModel.CheckPrimaryValidations();
+            Assert.Equal(new[] { "Please select Move To Product" }, viewModel.GetErrors(null).Cast<string>());
+            viewModel.SelectedToProduct = viewModel.ToProducts.Single(p => p.ProductId == "1");
+            viewModel.CheckPrimaryValidations();
+            Assert.Equal(new[] { "Please enter valid Amount" }, viewModel.GetErrors(null).Cast<string>());
+            viewModel.AllocAmount = double.Parse(viewModel.SelectedFromProduct.ProductBalance, CultureInfo.InvariantCulture) + 1;
+            viewModel.CheckPrimaryValidations();
+            Assert.Equal(new[] { "Amount entered cannot be greater than balance of Move From Product" }, viewModel.GetErrors("AllocAmount").Cast<string>());
+        }
+
+        [Fact]
+        public void ReportFiltersLoadFromAndToProducts()
+        {
+            Session.SignIn();
+            AllocationReportViewModel viewModel = new AllocationReportViewModel();
+            Session.WaitUntil(() => viewModel.FromProducts.Count == 5);
+            viewModel.SelectedFromProduct = viewModel.FromProducts.Single(p => p.ProductId == "2");
+            Assert.Equal(new[] { "0", "1" }, viewModel.ToProducts.Select(p => p.ProductId));
+            Assert.Equal("0", viewModel.SelectedToProduct.ProductId);
+        }
+    }
+}

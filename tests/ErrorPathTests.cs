@@ -1,0 +1,77 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using IxtaVel.Common;
+using IxtaVel.PG;
+using Xunit;
+
+namespace PG.Tests
+{
+    /// <summary>
+    /// What the screens do when the service refuses or has nothing for them.
+    /// </summary>
+    public class ErrorPathTests
+    {
+        [Fact]
+        public void EmptyProductListsKeepThePlaceholderAndStillFinishLoading()
+        {
+            Session.SignIn();
+            User.AllowedProductsList = new Dictionary<string, string> { { "99", "Unknown" } };
+
+            ManualResetEvent evtPayout = new ManualResetEvent(false);
+            PayoutViewModel payout = new PayoutViewModel();
+            payout.evtProductsLoaded += () => evtPayout.Set();
+            ManualResetEvent evtWithdrawal = new ManualResetEvent(false);
+            WithdrawalViewModel withdrawal = new WithdrawalViewModel();
+            withdrawal.LoadCompleted += () => evtWithdrawal.Set();
+            Session.Wait(evtPayout);
+            Session.Wait(evtWithdrawal);
+
+            Assert.Equal(new[] { "0" }, payout.Products.Select(p => p.Key));
+            Assert.Equal("0", payout.SelectedExchange);
+            Assert.Equal(new[] { "0" }, withdrawal.Products.Select(p => p.ProductId));
+        }
+
+        [Fact]
+        public void RefusedRequestsShowTheServiceMessageAndStillComplete()
+        {
+            Session.SignIn();
+            ManualResetEvent evtLoaded = new ManualResetEvent(false);
+            WithdrawalViewModel withdrawal = new WithdrawalViewModel();
+            withdrawal.LoadCompleted += () => evtLoaded.Set();
+            Session.Wait(evtLoaded);
+            withdrawal.SelectedProduct = withdrawal.Products.Single(p => p.ProductId == "3");
+            withdrawal.AllocAmount = 1000000;
+            bool blStatus = true;
+            string strMessage = null;
+            ManualResetEvent evtWithdrawn = new ManualResetEvent(false);
+            withdrawal.SubmitCompleted += (status, message) => { blStatus = status; strMessage = message; evtWithdrawn.Set(); };
+            withdrawal.Submit();
+            Session.Wait(evtWithdrawn);
+            Assert.False(blStatus);
+            Assert.StartsWith("Amount exceeds the available balance of MCX Commodity", strMessage);
+
+            PayoutViewModel payout = new PayoutViewModel();
+            payout.SelectedExchange = "8";
+            payout.Price = 1000000;
+            ManualResetEvent evtPaid = new ManualResetEvent(false);
+            payout.evtPayoutSubmitCompleted += () => evtPaid.Set();
+            string strShown = Session.Shown(() =>
+            {
+                payout.Submit();
+                Session.Wait(evtPaid);
+            });
+            Assert.Contains("Amount exceeds the available balance of Mutual Fund", strShown);
+        }
+
+        [Fact]
+        public void ReportOfARefusedRequestCarriesNoRows()
+        {
+            Session.SignIn();
+            User.UserId = "C9999";
+            ReportEventArgs report = Session.Report(r => r.GetPayoutReport(string.Empty, 10), (r, h) => r.GetPayoutReportCompleted += h);
+            Assert.Empty(report.BindableGridDataTable.lstGridDataRows);
+            Assert.Empty(report.BindableDataSources);
+        }
+    }
+}
