@@ -748,11 +748,10 @@ namespace IxtaVel.PG
 
         private void InvokeLoadCompleteEvent()
         {
-            // The load-complete event is raised only once all four loads are flagged. The
-            // allowed-bank-details flag is set only in its completion handler, and that request is
-            // sent only when the supported-banks list setting is "ON". With any other setting,
-            // this method does not raise evtInputDataLoaded.
-            if (isInputLoaded && isEncryptedFileLoaded && isDisclaimerLoaded && isAllowedBankDetailsLoaded && evtInputDataLoaded != null)
+            // The load-complete event is raised once every load that was sent is flagged. The
+            // allowed-bank-details request is sent only when the supported-banks list setting is
+            // "ON", so with any other setting its flag is not waited for.
+            if (isInputLoaded && isEncryptedFileLoaded && isDisclaimerLoaded && (isAllowedBankDetailsLoaded || ConfigManager.PG_Display_Supported_Banks_List != "ON") && evtInputDataLoaded != null)
                 evtInputDataLoaded();
         }
 
@@ -763,11 +762,11 @@ namespace IxtaVel.PG
             {
                 // The "#^#" separator is collapsed to "^" before splitting. A field value that
                 // itself contains "^" therefore shifts every later index. An index past the end
-                // throws, and the exception is rethrown to the caller.
+                // gives an empty value, as the customer id of the "0" placeholder account does.
                 strInputParam = strInputParam.Replace("#^#", "^");
                 string[] strArrInputParams = strInputParam.Split('^');
 
-                strValue = strArrInputParams[intIndexToCheck];
+                strValue = intIndexToCheck < strArrInputParams.Length ? strArrInputParams[intIndexToCheck] : string.Empty;
             }
             catch (Exception ex)
             {
@@ -916,9 +915,9 @@ namespace IxtaVel.PG
                     return;
                 }
 
-                // Otherwise, when the field 11 value is positive, the amount must be strictly
-                // greater than it. With "500", an amount of exactly 500 is rejected.
-                if (IsAmountVisible && Convert.ToDouble(sMinAmount) > 0 && Price <= Convert.ToDouble(sMinAmount))
+                // Outside release mode, when the field 11 value is positive, the amount must be
+                // strictly greater than it. With "500", an amount of exactly 500 is rejected.
+                if (!IsRelease && IsAmountVisible && Convert.ToDouble(sMinAmount) > 0 && Price <= Convert.ToDouble(sMinAmount))
                 {
                     AddError("Price", ConfigManager.dMsgMaster["NNSL333"]);
                     return;

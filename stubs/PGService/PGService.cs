@@ -262,8 +262,9 @@ namespace IxtaVel.PG.Service
 
         /// <summary>
         /// Checks a hold or a release against the bank's record: field 12 allows holds, field 15
-        /// releases, and field 11 is the amount limit (a hold must exceed it, a release may not).
-        /// A valid hold answers the query that the bank page takes.
+        /// releases, and field 11 is the amount limit (a hold must exceed it, a release may not);
+        /// a release may not exceed what the client holds with the bank for the product. A valid
+        /// hold is recorded and answers the query that the bank page takes.
         /// </summary>
         public WebGenericResponse ValidateHoldReleaseTran(string strRequest, string strBankId, string strProductId, double dPrice, bool blIsHold, bool blIsRelease)
         {
@@ -279,6 +280,7 @@ namespace IxtaVel.PG.Service
                 if (dPrice <= dblLimit)
                     return Respond(false, "Hold amount must be greater than " + Money(dblLimit));
                 PGTransaction objHold = objData.Record(objClient, "Hold", "H", strProductId, dPrice, "VALID");
+                objHold.BankId = strBankId;
                 return Respond(true, "&IsValidHold=1&HoldId=" + objHold.Id);
             }
             if (blIsRelease)
@@ -287,6 +289,9 @@ namespace IxtaVel.PG.Service
                     return Respond(false, "Release is not allowed for " + objBank.Field(4));
                 if (dPrice > dblLimit)
                     return Respond(false, "Release amount cannot be greater than " + Money(dblLimit));
+                double dblHeld = objClient.Transactions.Where(t => t.Type == "Hold" && t.BankId == strBankId && t.ProductId == strProductId).Sum(t => t.Amount);
+                if (dPrice > dblHeld)
+                    return Respond(false, "Release amount cannot be greater than the amount on hold (" + Money(dblHeld) + ")");
                 return Respond(true, string.Empty);
             }
             return Respond(false, "Please choose hold or release");
