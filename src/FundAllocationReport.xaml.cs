@@ -15,7 +15,6 @@ using System.Windows.Browser;
 using GalaSoft.MvvmLight.Messaging;
 using IxtaVel.PG.CustomControls;
 using C1.Silverlight.DataGrid.Filters;
-using IxtaVel.Common.Columns;
 
 namespace IxtaVel.PG
 {
