@@ -329,9 +329,9 @@ namespace IxtaVel.PG.CustomControls
             if (allVisuals.Where(x => x.Name == "btnExportToExcel").Count() > 0)
             {
                 ExportToExcelButton = allVisuals.Where(x => x.Name == "btnExportToExcel").First();
-                // This runs on every Loaded event, and Loaded can fire more than once, so the
-                // Click handlers may be attached more than once; each extra attachment runs the
-                // export or print one more time.
+                // This runs on every Loaded event, and Loaded can fire more than once, so each
+                // Click handler is detached before it is attached, and export or print runs once.
+                ExportToExcelButton.Click -= new RoutedEventHandler(ExportToExcelButton_Click);
                 ExportToExcelButton.Click += new RoutedEventHandler(ExportToExcelButton_Click);
             }
 
@@ -346,6 +346,7 @@ namespace IxtaVel.PG.CustomControls
             if (allVisuals.Where(x => x.Name == "btnPrint").Count() > 0)
             {
                 PrintButton = allVisuals.Where(x => x.Name == "btnPrint").First();
+                PrintButton.Click -= new RoutedEventHandler(PrintButton_Click);
                 PrintButton.Click += new RoutedEventHandler(PrintButton_Click);
             }
 
@@ -359,6 +360,7 @@ namespace IxtaVel.PG.CustomControls
             if (allCheckBoxes.Where(x => x.Name == "chkFilter").Count() > 0)
             {
                 FilterChecked = allCheckBoxes.Where(x => x.Name == "chkFilter").First();
+                FilterChecked.Click -= new RoutedEventHandler(FilterChecked_Checked);
                 FilterChecked.Click += new RoutedEventHandler(FilterChecked_Checked);
             }
 
