@@ -10,14 +10,20 @@ namespace PG.Tests
 {
     public class AllocationTests
     {
-        [Fact]
-        public void AllocationMovesTheAmountAndTheReportListsIt()
+        private static AllocationViewModel LoadAllocation()
         {
             Session.SignIn();
             ManualResetEvent evtLoaded = new ManualResetEvent(false);
             AllocationViewModel viewModel = new AllocationViewModel();
             viewModel.LoadCompleted += () => evtLoaded.Set();
             Session.Wait(evtLoaded);
+            return viewModel;
+        }
+
+        [Fact]
+        public void AllocationMovesTheAmountAndTheReportListsIt()
+        {
+            AllocationViewModel viewModel = LoadAllocation();
             Assert.Equal(new[] { "0", "1", "2", "3", "8" }, viewModel.FromProducts.Select(p => p.ProductId));
             Assert.Equal(new[] { "0" }, viewModel.ToProducts.Select(p => p.ProductId));
 
@@ -38,7 +44,8 @@ namespace PG.Tests
             Assert.True(blStatus);
 
             // As AllocationView does on success: the products again, for their new balances.
-            evtLoaded.Reset();
+            ManualResetEvent evtLoaded = new ManualResetEvent(false);
+            viewModel.LoadCompleted += () => evtLoaded.Set();
             viewModel.SetProducts();
             Session.Wait(evtLoaded);
             Assert.Equal((dblFrom - 1000).ToString("0.00", CultureInfo.InvariantCulture), viewModel.FromProducts.Single(p => p.ProductId == "1").ProductBalance);
@@ -62,11 +69,7 @@ namespace PG.Tests
         [Fact]
         public void ChecksRejectInTheirOrder()
         {
-            Session.SignIn();
-            ManualResetEvent evtLoaded = new ManualResetEvent(false);
-            AllocationViewModel viewModel = new AllocationViewModel();
-            viewModel.LoadCompleted += () => evtLoaded.Set();
-            Session.Wait(evtLoaded);
+            AllocationViewModel viewModel = LoadAllocation();
 
             viewModel.CheckPrimaryValidations();
             Assert.Equal(new[] { "Please select Move From Product" }, viewModel.GetErrors(null).Cast<string>());

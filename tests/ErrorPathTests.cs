@@ -35,11 +35,7 @@ namespace PG.Tests
         [Fact]
         public void RefusedRequestsShowTheServiceMessageAndStillComplete()
         {
-            Session.SignIn();
-            ManualResetEvent evtLoaded = new ManualResetEvent(false);
-            WithdrawalViewModel withdrawal = new WithdrawalViewModel();
-            withdrawal.LoadCompleted += () => evtLoaded.Set();
-            Session.Wait(evtLoaded);
+            WithdrawalViewModel withdrawal = WithdrawalTests.LoadWithdrawal();
             withdrawal.SelectedProduct = withdrawal.Products.Single(p => p.ProductId == "3");
             withdrawal.AllocAmount = 1000000;
             bool blStatus = true;
@@ -54,14 +50,7 @@ namespace PG.Tests
             PayoutViewModel payout = new PayoutViewModel();
             payout.SelectedExchange = "8";
             payout.Price = 1000000;
-            ManualResetEvent evtPaid = new ManualResetEvent(false);
-            payout.evtPayoutSubmitCompleted += () => evtPaid.Set();
-            string strShown = Session.Shown(() =>
-            {
-                payout.Submit();
-                Session.Wait(evtPaid);
-            });
-            Assert.Contains("Amount exceeds the available balance of Mutual Fund", strShown);
+            Assert.Contains("Amount exceeds the available balance of Mutual Fund", PayoutTests.Submit(payout));
         }
 
         [Fact]

@@ -9,7 +9,7 @@ namespace PG.Tests
 {
     public class PayoutTests
     {
-        private static PayoutViewModel LoadPayout()
+        internal static PayoutViewModel LoadPayout()
         {
             Session.SignIn();
             ManualResetEvent evtLoaded = new ManualResetEvent(false);
@@ -17,6 +17,20 @@ namespace PG.Tests
             viewModel.evtProductsLoaded += () => evtLoaded.Set();
             Session.Wait(evtLoaded);
             return viewModel;
+        }
+
+        /// <summary>
+        /// Submits as PayoutView does, and returns what the screen showed.
+        /// </summary>
+        internal static string Submit(PayoutViewModel viewModel)
+        {
+            ManualResetEvent evtSubmitted = new ManualResetEvent(false);
+            viewModel.evtPayoutSubmitCompleted += () => evtSubmitted.Set();
+            return Session.Shown(() =>
+            {
+                viewModel.Submit();
+                Session.Wait(evtSubmitted);
+            });
         }
 
         [Fact]
@@ -40,13 +54,7 @@ namespace PG.Tests
             viewModel.CheckPrimaryValidations();
             Assert.False(viewModel.HasErrors);
 
-            ManualResetEvent evtSubmitted = new ManualResetEvent(false);
-            viewModel.evtPayoutSubmitCompleted += () => evtSubmitted.Set();
-            string strShown = Session.Shown(() =>
-            {
-                viewModel.Submit();
-                Session.Wait(evtSubmitted);
-            });
+            string strShown = Submit(viewModel);
 
             Assert.Contains("of 1234.00 from MCX Commodity has been submitted", strShown);
             Assert.Equal("0", viewModel.SelectedExchange);

@@ -9,7 +9,7 @@ namespace PG.Tests
 {
     public class WithdrawalTests
     {
-        private static WithdrawalViewModel LoadWithdrawal()
+        internal static WithdrawalViewModel LoadWithdrawal()
         {
             Session.SignIn();
             ManualResetEvent evtLoaded = new ManualResetEvent(false);
