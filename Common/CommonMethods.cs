@@ -12,18 +12,16 @@ namespace IxtaVel.Common
     {
         #region Request encryption
 
-        private static readonly byte[] arrKeySalt = Encoding.UTF8.GetBytes("IxtaVel.PG.Request");
-
         /// <summary>
         /// Encrypts a request for the PG service with AES. The key is derived from
-        /// ConfigManager.PG_Request_Key, the random IV goes in front of the cipher text, and the
+        /// ConfigManager.PG_Request_Key and PG_Request_Salt, the random IV goes in front of the cipher text, and the
         /// whole is sent as Base64.
         /// </summary>
         public static string Encrypt(string strPlainText)
         {
             using (AesManaged objAes = new AesManaged())
             {
-                objAes.Key = new Rfc2898DeriveBytes(ConfigManager.PG_Request_Key, arrKeySalt).GetBytes(32);
+                objAes.Key = new Rfc2898DeriveBytes(ConfigManager.PG_Request_Key, Encoding.UTF8.GetBytes(ConfigManager.PG_Request_Salt)).GetBytes(32);
                 objAes.GenerateIV();
                 using (MemoryStream objStream = new MemoryStream())
                 {

@@ -36,6 +36,11 @@ namespace IxtaVel.Common
         public static string PG_Request_Key = "PG-Request-Key-2012";
 
         /// <summary>
+        /// The salt of that key derivation, shared the same way.
+        /// </summary>
+        public static string PG_Request_Salt = "IxtaVel.PG.Request";
+
+        /// <summary>
         /// Manager versions of the integrated 10.x line, which name the product types intraday and
         /// carry forward.
         /// </summary>

@@ -168,7 +168,7 @@ namespace IxtaVel.PG.Service
             string strPlain;
             using (AesManaged objAes = new AesManaged())
             {
-                objAes.Key = new Rfc2898DeriveBytes(ConfigManager.PG_Request_Key, Encoding.UTF8.GetBytes("IxtaVel.PG.Request")).GetBytes(32);
+                objAes.Key = new Rfc2898DeriveBytes(ConfigManager.PG_Request_Key, Encoding.UTF8.GetBytes(ConfigManager.PG_Request_Salt)).GetBytes(32);
                 byte[] arrIV = new byte[16];
                 Array.Copy(arrData, arrIV, 16);
                 objAes.IV = arrIV;
