@@ -9,17 +9,12 @@ namespace C1.Silverlight
 {
     public enum Anchor
     {
-        TopLeft,
-        MiddleCenter,
-        Center
+        MiddleCenter
     }
 
     public enum C1MessageBoxButton
     {
-        OK,
-        OKCancel,
-        YesNo,
-        YesNoCancel
+        OK
     }
 
     public static class C1MessageBox

@@ -14,11 +14,7 @@ namespace System.Windows
 
     public enum MessageBoxResult
     {
-        None,
-        OK,
-        Cancel,
-        Yes,
-        No
+        OK
     }
 
     public static class MessageBox
