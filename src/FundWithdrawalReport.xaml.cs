@@ -179,6 +179,12 @@ namespace IxtaVel.PG
                             objWithdrReportVM.StatusChar.ToString(), 0);
         }
 
-
+        /// <summary>
+        /// Each status option shows the name of a Status value, which becomes the selected status.
+        /// </summary>
+        private void rbtStatus_Click(object sender, RoutedEventArgs e)
+        {
+            objWithdrReportVM.SelectedStatus = (Status)Enum.Parse(typeof(Status), ((RadioButton)sender).Content.ToString(), false);
+        }
     }
 }

@@ -321,8 +321,10 @@ namespace IxtaVel.PG.CustomControls
         public void SetDataGridHeaderControls()
         {
             // The header buttons live inside the grid's template, so they can be reached only by
-            // walking the visual tree after the grid has loaded. Each button is looked up by name
+            // walking the visual tree after the grid has loaded. Silverlight may raise Loaded before
+            // it applies templates, so a layout pass is run first. Each button is looked up by name
             // and left null when the template does not contain it.
+            c1DGReports.UpdateLayout();
             var allVisuals = GetVisuals(c1DGReports).OfType<Button>();
 
             //Export to Excel
