@@ -23,7 +23,11 @@ namespace PG
 
         private void Application_Startup(object sender, StartupEventArgs e)
         {
-            RootVisual = new MainPage();
+            // The root is a Grid holding MainPage: out of browser, TransferViewModel sizes the
+            // bank page's window from the root Grid.
+            Grid objRootGrid = new Grid();
+            objRootGrid.Children.Add(new MainPage());
+            RootVisual = objRootGrid;
         }
 
         private void Application_Exit(object sender, EventArgs e)
