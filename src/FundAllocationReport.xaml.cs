@@ -9,7 +9,6 @@ using IxtaVel.Common;
 using System.ServiceModel;
 using C1.Silverlight.DataGrid;
 using System.ServiceModel.Channels;
-using C1.Silverlight.DataGrid.Sort;
 using C1.Silverlight;
 using System.Windows.Browser;
 using GalaSoft.MvvmLight.Messaging;

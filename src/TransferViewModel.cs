@@ -668,7 +668,7 @@ namespace IxtaVel.PG
 
                     objLanteTorAllied.Height = row.ActualHeight - 200;
                     objLanteTorAllied.Width = row.ActualWidth - 200;
-                    objLanteTorAllied.Position(Anchor.MiddleCenter, row, Anchor.MiddleCenter);
+                    objLanteTorAllied.Position(Anchor.Center, row, Anchor.Center);
 
                     objLanteTorAllied.ShowModal();
                 }

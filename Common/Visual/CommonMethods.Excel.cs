@@ -17,7 +17,7 @@ namespace IxtaVel.Common
         public static XDocument GetExcelFile(bool blIncludeHeader, bool blSelectedRowsOnly, bool blVisibleColumnsOnly, C1DataGrid objGrid)
         {
             List<DataGridColumn> lstColumns = objGrid.Columns.Where(c => !blVisibleColumnsOnly || c.Visibility == Visibility.Visible).ToList();
-            IEnumerable<DataGridRow> rows = blSelectedRowsOnly ? objGrid.Selection.SelectedRows : objGrid.Rows;
+            IEnumerable<DataGridRow> rows = blSelectedRowsOnly ? (IEnumerable<DataGridRow>)objGrid.Selection.SelectedRows : objGrid.Rows;
 
             XElement objTable = new XElement(nsSheet + "Table");
             if (blIncludeHeader)

@@ -17,6 +17,7 @@ using System.Windows.Printing;
 using System.Xml.Linq;
 using System.Windows.Data;
 using C1.Silverlight.DataGrid.Filters;
+using FilterType = IxtaVel.Common.FilterType;
 
 namespace IxtaVel.PG.CustomControls
 {
@@ -201,8 +202,7 @@ namespace IxtaVel.PG.CustomControls
                 else if (AutoNonAuto == FilterType.Auto)
                 {
                     // Auto columns keep only the multi-value (pick-list) filter, and its list is
-                    // refilled on every opening, so the choices follow the current data and the
-                    // other columns' filters.
+                    // refilled on every opening, so the choices follow the current data.
                     foreach (var ite in lstFilterUnity)
                     {
                         IDataGridFilterUnity IDataGridFilter = ite as IDataGridFilterUnity;

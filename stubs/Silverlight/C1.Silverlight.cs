@@ -9,7 +9,7 @@ namespace C1.Silverlight
 {
     public enum Anchor
     {
-        MiddleCenter
+        Center
     }
 
     public enum C1MessageBoxButton
