@@ -51,19 +51,12 @@ namespace PG.Tests
             Assert.Equal((dblFrom - 1000).ToString("0.00", CultureInfo.InvariantCulture), viewModel.FromProducts.Single(p => p.ProductId == "1").ProductBalance);
             Assert.Equal((dblTo + 1000).ToString("0.00", CultureInfo.InvariantCulture), viewModel.FromProducts.Single(p => p.ProductId == "2").ProductBalance);
 
-            // FundAllocationReport's default load, AllocationView's reload and a filtered search.
-            string strToday = DateTime.Today.ToString("dd-MMM-yyyy");
-            Action<Reports>[] requests =
-            {
-                r => r.GetFundAllocReport(string.Empty, "0", "0", string.Empty, string.Empty, 10, "A", "A", "Ac"),
-                r => r.GetFundAllocReport("0", string.Empty, string.Empty, string.Empty, string.Empty, 10, "A", "A", "Ac"),
-                r => r.GetFundAllocReport(string.Empty, "1", "2", strToday, strToday, 0, "A", string.Empty, "Ac")
-            };
-            foreach (Action<Reports> request in requests)
-            {
-                ReportEventArgs report = Session.Report(request, (r, h) => r.GetFundAllocReportCompleted += h);
-                Assert.Contains(report.BindableGridDataTable.lstGridDataRows, r => (string)r["_sFromProduct"] == "NSE Equity" && (string)r["_sToProduct"] == "NSE Derivatives" && (double)r["_nAmount"] == 1000);
-            }
+            // As FundAllocationReport's Submit searches with the Date option: of the moves in
+            // PGData.xml, one is before the dates, one goes to another product and one comes from
+            // another, so today's move alone is listed.
+            ReportEventArgs report = Session.Report(r => r.GetFundAllocReport(string.Empty, "1", "2", "03-Dec-2026", DateTime.Today.ToString("dd-MMM-yyyy"), 0, "A", string.Empty, "Ac"), (r, h) => r.GetFundAllocReportCompleted += h);
+            GridDataRow row = Assert.Single(report.BindableGridDataTable.lstGridDataRows);
+            Assert.Equal(new object[] { "NSE Equity", "NSE Derivatives", 1000.0 }, new[] { row["_sFromProduct"], row["_sToProduct"], row["_nAmount"] });
         }
 
         [Fact]

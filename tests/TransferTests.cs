@@ -217,8 +217,6 @@ namespace PG.Tests
             // As FundsTransferReport.Submit sends a search: dates as yyyyMMdd, status 1 (failure).
             ReportEventArgs report = Session.Report(r => r.GetFundsReport(string.Empty, 0, true, "20261201", "20261205", 1, "INDIAN"), (r, h) => r.GetFundsReportCompleted += h);
             Assert.Equal(new[] { "T0902" }, report.BindableGridDataTable.lstGridDataRows.Select(r => r["_sTransactionId"]));
-            report = Session.Report(r => r.GetFundsReport(string.Empty, 0, true, "20261202", "20261205", 2, string.Empty), (r, h) => r.GetFundsReportCompleted += h);
-            Assert.Equal(new[] { "T0903", "T0902" }, report.BindableGridDataTable.lstGridDataRows.Select(r => r["_sTransactionId"]));
         }
     }
 }

@@ -11,9 +11,6 @@ namespace IxtaVel.PG.Service
     public interface IPGService
     {
         [OperationContract]
-        void DoWork();
-
-        [OperationContract]
         WebGenericResponse ReadEncryptedFile(string strFilePath);
 
         [OperationContract]

@@ -171,10 +171,6 @@ namespace IxtaVel.PG.Service
                 "</policy></cross-domain-access></access-policy>"));
         }
 
-        public void DoWork()
-        {
-        }
-
         public WebGenericResponse ReadEncryptedFile(string strFilePath)
         {
             string strPage;
