@@ -1,7 +1,6 @@
 extern alias PGService;
 
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
@@ -19,28 +18,8 @@ namespace PG.Tests
     /// </summary>
     public static class Session
     {
-        /// <summary>
-        /// The test's thread stands for the UI thread: service replies are queued to it, as
-        /// Silverlight queues them, and run while a test waits.
-        /// </summary>
-        private sealed class UIThreadContext : SynchronizationContext
-        {
-            public readonly BlockingCollection<KeyValuePair<SendOrPostCallback, object>> Queue = new BlockingCollection<KeyValuePair<SendOrPostCallback, object>>();
-
-            public override void Post(SendOrPostCallback callback, object state)
-            {
-                Queue.Add(new KeyValuePair<SendOrPostCallback, object>(callback, state));
-            }
-
-            public override SynchronizationContext CreateCopy()
-            {
-                return this;
-            }
-        }
-
         public static void SignIn()
         {
-            SynchronizationContext.SetSynchronizationContext(new UIThreadContext());
             PGService::IxtaVel.PG.Service.Program.Start();
             User.UserId = "C1001";
             User.GroupId = "G01";
@@ -59,18 +38,16 @@ namespace PG.Tests
         }
 
         /// <summary>
-        /// Waits until a condition holds, for screens whose loads raise no event.
+        /// Waits until a condition holds, for screens whose loads raise no event. Mono's WCF client
+        /// runs the service replies on pool threads.
         /// </summary>
         public static void WaitUntil(Func<bool> condition)
         {
-            UIThreadContext objContext = (UIThreadContext)SynchronizationContext.Current;
             DateTime dtEnd = DateTime.Now.AddSeconds(20);
             while (!condition())
             {
                 Assert.True(DateTime.Now < dtEnd, "no reply from the service");
-                KeyValuePair<SendOrPostCallback, object> reply;
-                if (objContext.Queue.TryTake(out reply, 20))
-                    reply.Key(reply.Value);
+                Thread.Sleep(20);
             }
         }
 
