@@ -1,5 +1,5 @@
 using System;
-using System.Runtime.CompilerServices;
+using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
@@ -11,15 +11,12 @@ using System.Threading.Tasks;
 namespace PG.Tests
 {
     /// <summary>
-    /// Mono's WCF client opens a fresh client's channel on the pool thread of its first request;
-    /// another request that starts meanwhile fails ("not at created state but at Opening state"),
-    /// and the screen waiting for it never gets its reply. This behaviour, named on the client
-    /// endpoint in app.config, lets the first request of each channel open it and holds the others
-    /// until it is open.
+    /// Mono's WCF client opens a fresh channel on its first request's thread and fails the requests
+    /// that start meanwhile. Named on the endpoint in app.config, this holds them until it is open.
     /// </summary>
     public class ChannelOpenGate : BehaviorExtensionElement, IEndpointBehavior, IInteractiveChannelInitializer
     {
-        private readonly ConditionalWeakTable<IClientChannel, object> objStarted = new ConditionalWeakTable<IClientChannel, object>();
+        private readonly HashSet<IClientChannel> objStarted = new HashSet<IClientChannel>();
 
         public override Type BehaviorType
         {
@@ -36,21 +33,11 @@ namespace PG.Tests
             clientRuntime.InteractiveChannelInitializers.Add(this);
         }
 
-        /// <summary>
-        /// Runs before each request on its pool thread, before the channel is opened if it isn't.
-        /// </summary>
         public IAsyncResult BeginDisplayInitializationUI(IClientChannel channel, AsyncCallback callback, object state)
         {
-            bool blFirst = false;
+            bool blFirst;
             lock (objStarted)
-            {
-                object objMark;
-                if (!objStarted.TryGetValue(channel, out objMark))
-                {
-                    objStarted.Add(channel, channel);
-                    blFirst = true;
-                }
-            }
+                blFirst = objStarted.Add(channel);
             if (!blFirst)
                 SpinWait.SpinUntil(() => channel.State != CommunicationState.Created && channel.State != CommunicationState.Opening);
             return Task.CompletedTask;

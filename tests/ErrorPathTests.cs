@@ -7,9 +7,6 @@ using Xunit;
 
 namespace PG.Tests
 {
-    /// <summary>
-    /// What the screens do when the service refuses or has nothing for them.
-    /// </summary>
     public class ErrorPathTests
     {
         [Fact]

@@ -3,9 +3,6 @@ using Xunit;
 
 namespace PG.Tests
 {
-    /// <summary>
-    /// The cell rules of PGMethods that Reports applies to every report cell.
-    /// </summary>
     public class FormattingTests
     {
         [Theory]

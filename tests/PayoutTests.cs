@@ -1,4 +1,4 @@
-using System.Collections;
+using System;
 using System.Linq;
 using System.Threading;
 using IxtaVel.Common;
@@ -34,20 +34,13 @@ namespace PG.Tests
         }
 
         [Fact]
-        public void ProductsAndDisclaimerLoadFromTheService()
+        public void SubmittedPayoutIsShownAndListedInThePayoutReport()
         {
             PayoutViewModel viewModel = LoadPayout();
-
             Assert.Equal(new[] { "1", "2", "3", "8" }, viewModel.Products.Select(p => p.Key));
             Assert.Equal("NSE Equity", viewModel.Products[0].Value);
             Assert.Equal("1", viewModel.SelectedExchange);
             Assert.StartsWith("Payout requests", viewModel.DisclaimerHTML);
-        }
-
-        [Fact]
-        public void SubmittedPayoutIsShownAndListedInThePayoutReport()
-        {
-            PayoutViewModel viewModel = LoadPayout();
             viewModel.SelectedExchange = "3";
             viewModel.Price = 1234;
             viewModel.Narration = "to my bank";
@@ -98,14 +91,14 @@ namespace PG.Tests
             Session.WaitUntil(() => viewModel.SelectedProduct.Key != "0");
             Assert.Equal(4, viewModel.ProductList.Count);
 
-            viewModel.FromDate = System.DateTime.Today.AddDays(2);
-            viewModel.ToDate = System.DateTime.Today.AddDays(1);
+            viewModel.FromDate = DateTime.Today.AddDays(2);
+            viewModel.ToDate = DateTime.Today.AddDays(1);
             viewModel.CheckPrimaryValidations();
             Assert.Equal(new[] { "From Date cannot be greater than To Date" }, viewModel.GetErrors("FromDate").Cast<string>());
-            viewModel.ToDate = System.DateTime.Today.AddDays(3);
+            viewModel.ToDate = DateTime.Today.AddDays(3);
             viewModel.CheckPrimaryValidations();
             Assert.Equal(new[] { "From Date cannot be greater than today" }, viewModel.GetErrors("FromDate").Cast<string>());
-            viewModel.FromDate = System.DateTime.Today;
+            viewModel.FromDate = DateTime.Today;
             viewModel.CheckPrimaryValidations();
             Assert.Equal(new[] { "To Date cannot be greater than today" }, viewModel.GetErrors("ToDate").Cast<string>());
             viewModel.SelectedProduct = new SLDictionary("0", "Select Product");

@@ -25,11 +25,11 @@ namespace PG.Tests
 
             List<object> items = report.BindableDataSources["TBData"].Cast<object>().ToList();
             Assert.Equal(new[] { "T0903", "T0901" }, items.Select(i => i.GetType().GetProperty("_sTransactionId").GetValue(i, null)));
-            object newest = items[0];
-            Assert.Equal("ING Vysya Bank", newest.GetType().GetProperty("_sBankName").GetValue(newest, null));
-            Assert.Equal(7500.0, newest.GetType().GetProperty("_nAmount").GetValue(newest, null));
-            Assert.IsType<Guid>(newest.GetType().GetProperty("RowIndentifier").GetValue(newest, null));
-            Assert.Equal("0", newest.GetType().GetProperty("IsLoadingCompleted").GetValue(newest, null));
+            Func<string, object> newest = strName => items[0].GetType().GetProperty(strName).GetValue(items[0], null);
+            Assert.Equal("ING Vysya Bank", newest("_sBankName"));
+            Assert.Equal(7500.0, newest("_nAmount"));
+            Assert.IsType<Guid>(newest("RowIndentifier"));
+            Assert.Equal("0", newest("IsLoadingCompleted"));
         }
 
         [Fact]

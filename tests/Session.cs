@@ -38,8 +38,7 @@ namespace PG.Tests
         }
 
         /// <summary>
-        /// Waits until a condition holds, for screens whose loads raise no event. Mono's WCF client
-        /// runs the service replies on pool threads.
+        /// Waits until a condition holds, for screens whose loads raise no event.
         /// </summary>
         public static void WaitUntil(Func<bool> condition)
         {

@@ -53,37 +53,16 @@ namespace PG.Tests
         }
 
         [Fact]
-        public void LoadingFillsProductsDisclaimerDownloadFormAndSupportedBanks()
+        public void LoadingAndChoicesFillProductsBanksMappedBanksAndAccounts()
         {
             TransferViewModel viewModel = LoadTransfer();
-
             Assert.Equal(new[] { "0", "1", "2", "3", "8" }, viewModel.DicProducts.Select(p => p.Key));
             Assert.StartsWith("Funds transferred", viewModel.DisclaimerHTML);
             Assert.Contains("src=\"http://localhost/IxtaVel/ClientBin/Images/download.png\"", viewModel.DownloadLinkHtml);
             Assert.True(viewModel.IsBankNameListVisible);
             Assert.Equal(new[] { "HDFC", "INDIAN", "ING", "BOMHOLD" }, viewModel.SupportedBankNameCollection.Keys);
             Assert.StartsWith("HDFC Bank | Indian Bank | ING Vysya Bank | Bank of Maharashtra", viewModel.SupportedBankNames);
-        }
 
-        [Fact]
-        public void LoadingFinishesWithoutTheSupportedBanksList()
-        {
-            ConfigManager.PG_Display_Supported_Banks_List = "OFF";
-            try
-            {
-                TransferViewModel viewModel = LoadTransfer();
-                Assert.Null(viewModel.SupportedBankNameCollection);
-            }
-            finally
-            {
-                ConfigManager.PG_Display_Supported_Banks_List = "ON";
-            }
-        }
-
-        [Fact]
-        public void ChoicesFillBanksMappedBanksAndAccounts()
-        {
-            TransferViewModel viewModel = LoadTransfer();
             viewModel.SelectedExchange = "1";
             Assert.Equal(new[] { "0", "HDFC", "INDIAN", "ING", "BOMHOLD" }, viewModel.DicBanks.Select(b => b.Key));
 
@@ -107,6 +86,21 @@ namespace PG.Tests
             string strShown = Session.Shown(() => viewModel.SelectedBank = "BOMHOLD");
             Assert.Contains(ConfigManager.dMsgMaster["NNSL335"], strShown);
             Assert.Equal(new[] { "0" }, viewModel.DicBankAcctNos.Select(a => a.Key));
+        }
+
+        [Fact]
+        public void LoadingFinishesWithoutTheSupportedBanksList()
+        {
+            ConfigManager.PG_Display_Supported_Banks_List = "OFF";
+            try
+            {
+                TransferViewModel viewModel = LoadTransfer();
+                Assert.Null(viewModel.SupportedBankNameCollection);
+            }
+            finally
+            {
+                ConfigManager.PG_Display_Supported_Banks_List = "ON";
+            }
         }
 
         [Fact]
