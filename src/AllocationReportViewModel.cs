@@ -191,7 +191,7 @@ namespace IxtaVel.PG
             AllProducts.Clear();
             FromProducts.Clear();
             listProducts.Clear();
-            if (e.Result.ResponseStatus && !string.IsNullOrEmpty(e.Result.ResponseString))
+            if (e.Error == null && e.Result.ResponseStatus && !string.IsNullOrEmpty(e.Result.ResponseString))
             {
                 string sRespMessage = e.Result.ResponseString;
                 // The response ends with a trailing '$'; cutting from the last '$' stops Split

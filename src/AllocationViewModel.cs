@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using IxtaVel.PG.PGWCF;
 using IxtaVel.Common;
@@ -279,19 +280,18 @@ namespace IxtaVel.PG
                     AddError("AllocAmount", "Please enter valid Amount");
                     return;
                 }
-                // The balance is parsed from the service's string with the current culture; a
-                // value that fails to parse throws and is swallowed below, leaving no error
-                // recorded.
-                double dProductBalance = double.Parse(SelectedFromProduct.ProductBalance);
+                // The balance is parsed from the service's string, which has a '.' decimal point;
+                // a value that fails to parse throws and fails the check below.
+                double dProductBalance = double.Parse(SelectedFromProduct.ProductBalance, CultureInfo.InvariantCulture);
                 if (AllocAmount > dProductBalance)
                 {
                     AddError("AllocAmount", "Amount entered cannot be greater than balance of Move From Product");
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                AddError("SelectedFromProduct", ex.Message);
             }
         }
         #region event handlers
@@ -301,7 +301,7 @@ namespace IxtaVel.PG
             AllProducts.Clear();
             FromProducts.Clear();
             listProducts.Clear();
-            if (e.Result.ResponseStatus && !string.IsNullOrEmpty(e.Result.ResponseString))
+            if (e.Error == null && e.Result.ResponseStatus && !string.IsNullOrEmpty(e.Result.ResponseString))
             {
                 string productString = e.Result.ResponseString;
                 // Everything from the last '$' on is dropped before splitting, so the response is
@@ -332,7 +332,8 @@ namespace IxtaVel.PG
         #region disclaimer
         void wcfClient_GetPGDiscalimerCompleted(object sender, GetPGDiscalimerCompletedEventArgs e)
         {
-            DisclaimerHTML = e.Result.ResponseString;
+            if (e.Error == null)
+                DisclaimerHTML = e.Result.ResponseString;
         }
         #endregion
         #region submit allocation request
@@ -340,11 +341,12 @@ namespace IxtaVel.PG
         {
             try
             {
-                ResponseStatus = e.Result.ResponseStatus;
-                ResponseMessage = e.Result.ResponseString;
+                // A failed call is a refused request with the error's message.
+                ResponseStatus = e.Error == null && e.Result.ResponseStatus;
+                ResponseMessage = e.Error == null ? e.Result.ResponseString : e.Error.Message;
                 // A disclaimer returned with the submit result replaces the one loaded at
                 // start-up.
-                if (e.Result.ResponseDictionary != null)
+                if (e.Error == null && e.Result.ResponseDictionary != null)
                     if (e.Result.ResponseDictionary.ContainsKey("Disclaimer"))
                         DisclaimerHTML = e.Result.ResponseDictionary["Disclaimer"];
                 // The form is reset before subscribers are notified, so handlers see a cleared

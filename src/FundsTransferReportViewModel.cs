@@ -123,7 +123,7 @@ namespace IxtaVel.PG
         {
             BankList.Clear();
 
-            if (!string.IsNullOrEmpty(e.Result.ResponseString))
+            if (e.Error == null && !string.IsNullOrEmpty(e.Result.ResponseString))
             {
                 // The response is split on '~' into records and each record on '|' into key and
                 // display text; a record without a '|' would make x[1] throw inside the handler.
@@ -138,8 +138,8 @@ namespace IxtaVel.PG
             }
 
             // The placeholder with key "0" is always inserted first, even when the service
-            // returned nothing, so the list is never empty and CheckPrimaryValidations can treat
-            // key "0" as no bank chosen.
+            // returned nothing or failed, so the list is never empty and CheckPrimaryValidations
+            // can treat key "0" as no bank chosen.
             BankList.Insert(0, new SLDictionary("0", "Select Bank"));
 
             // BankList has no change notification of its own, so the binding is told here after
@@ -163,9 +163,8 @@ namespace IxtaVel.PG
             {
                 RemoveAllErrors();
 
-                // SelectedBank is null until the bank list has loaded; the resulting exception is
-                // swallowed by the catch below, leaving no error recorded.
-                if (SelectedBank.Key == "0")
+                // SelectedBank is null until the bank list has loaded, which counts as no bank.
+                if (SelectedBank == null || SelectedBank.Key == "0")
                 {
                     AddError("SelectedBank", "Please select the Bank");
                     return;

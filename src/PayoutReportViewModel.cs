@@ -65,7 +65,7 @@ namespace IxtaVel.PG
             {
                 // On success the server list replaces the placeholder entirely. This list gets no
                 // "Select Product" entry, so the first real product becomes selected.
-                if (e.Result.ResponseStatus && !String.IsNullOrEmpty(e.Result.ResponseString))
+                if (e.Error == null && e.Result.ResponseStatus && !String.IsNullOrEmpty(e.Result.ResponseString))
                 {
                     string sRespMessage = e.Result.ResponseString;
                     // Removes the trailing '$' so Split does not produce an empty last entry; each

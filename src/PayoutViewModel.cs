@@ -209,8 +209,8 @@ namespace IxtaVel.PG
             try
             {
                 RemoveAllErrors();
-                // int.Parse throws on a key that is not an integer; the catch only logs it, so no
-                // error is added in that case.
+                // int.Parse throws on a key that is null or not an integer; the catch logs it and
+                // adds the same error.
                 if (int.Parse(SelectedExchange) <= 0)
                 {
                     AddError("SelectedExchange", ConfigManager.dMsgMaster["NNSL326"]);
@@ -236,6 +236,7 @@ namespace IxtaVel.PG
             catch (Exception ex)
             {
                 LogManager.WriteErrorLog("PayoutViewModel.cs", "CheckPrimaryValidations", ex);
+                AddError("SelectedExchange", ConfigManager.dMsgMaster["NNSL326"]);
             }
         }
 
@@ -262,7 +263,7 @@ namespace IxtaVel.PG
             Products.Clear();
             try
             {
-                if (e.Result.ResponseStatus && !string.IsNullOrEmpty(e.Result.ResponseString))
+                if (e.Error == null && e.Result.ResponseStatus && !string.IsNullOrEmpty(e.Result.ResponseString))
                 {
                     string strRecords = e.Result.ResponseString;
                     // The response is records separated by '$' with a trailing '$', and fields
@@ -300,7 +301,8 @@ namespace IxtaVel.PG
 
         void wcfClient_GetPGDiscalimerCompleted(object sender, GetPGDiscalimerCompletedEventArgs e)
         {
-            DisclaimerHTML = e.Result.ResponseString;
+            if (e.Error == null)
+                DisclaimerHTML = e.Result.ResponseString;
             isDisclaimerLoaded = true;
             InvokeLoadCompleteEvent();
         }

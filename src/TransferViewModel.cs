@@ -695,7 +695,7 @@ namespace IxtaVel.PG
         {
             string strHoldQuery = string.Empty;
 
-            if (e.Result.ResponseStatus)
+            if (e.Error == null && e.Result.ResponseStatus)
             {
                 if (!string.IsNullOrEmpty(e.Result.ResponseString))
                     if (e.Result.ResponseString.Contains("&IsValidHold"))
@@ -705,7 +705,9 @@ namespace IxtaVel.PG
             }
             else
             {
-                if (!string.IsNullOrEmpty(e.Result.ResponseString))
+                if (e.Error != null)
+                    MessageBox.Show(e.Error.Message);
+                else if (!string.IsNullOrEmpty(e.Result.ResponseString))
                     MessageBox.Show(e.Result.ResponseString);
 
                 ClearFields("F");
@@ -916,8 +918,9 @@ namespace IxtaVel.PG
                 }
 
                 // Outside release mode, when the field 11 value is positive, the amount must be
-                // strictly greater than it. With "500", an amount of exactly 500 is rejected.
-                if (!IsRelease && IsAmountVisible && Convert.ToDouble(sMinAmount) > 0 && Price <= Convert.ToDouble(sMinAmount))
+                // strictly greater than it. With "500", an amount of exactly 500 is rejected. An
+                // empty value sets no limit, as in release mode.
+                if (!IsRelease && IsAmountVisible && !string.IsNullOrEmpty(sMinAmount) && Convert.ToDouble(sMinAmount) > 0 && Price <= Convert.ToDouble(sMinAmount))
                 {
                     AddError("Price", ConfigManager.dMsgMaster["NNSL333"]);
                     return;
@@ -934,8 +937,10 @@ namespace IxtaVel.PG
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // A bank record whose limit or expiry range is not a number fails the check.
+                AddError("SelectedBank", ex.Message);
             }
         }
 
@@ -950,7 +955,7 @@ namespace IxtaVel.PG
         void wcfClient_GetPGProductBankDetailsCompleted(object sender, GetPGProductBankDetailsCompletedEventArgs e)
         {
             BankAccountDetailsList.Clear();
-            if (!string.IsNullOrEmpty(e.Result.ResponseString))
+            if (e.Error == null && !string.IsNullOrEmpty(e.Result.ResponseString))
             {
                 string[] strArrProducts = null;
                 string strProducts = string.Empty;
@@ -1005,7 +1010,7 @@ namespace IxtaVel.PG
 
         private void wcfClient_GetAllowedBankDetailsCompleted(object sender, GetAllowedBankDetailsCompletedEventArgs e)
         {
-            if (e.Result.ResponseSLDataSet != null)
+            if (e.Error == null && e.Result.ResponseSLDataSet != null)
             {
                 ds = e.Result.ResponseSLDataSet;
                 // The supported-bank list is built only when table "2" has at least one row.
@@ -1072,27 +1077,33 @@ namespace IxtaVel.PG
         {
             // The disclaimer text is stored directly in DisclaimerHTML, so the white-div wrapper
             // from SetDisclaimerHTML is not applied here.
-            DisclaimerHTML = e.Result.ResponseString;
+            if (e.Error == null)
+                DisclaimerHTML = e.Result.ResponseString;
             isDisclaimerLoaded = true;
             InvokeLoadCompleteEvent();
         }
 
         void wcfClient_ReadEncryptedFileCompleted(object sender, ReadEncryptedFileCompletedEventArgs e)
         {
-            string strurl = Application.Current.Host.Source.AbsoluteUri;
-            strurl = strurl.Substring(0, strurl.IndexOf(@"/ClientBin"));
+            // A failed call or a missing page leaves the download link empty.
+            if (e.Error == null && e.Result.ResponseStatus)
+            {
+                string strurl = Application.Current.Host.Source.AbsoluteUri;
+                strurl = strurl.Substring(0, strurl.IndexOf(@"/ClientBin"));
 
-            string strResponse = e.Result.ResponseString;
-            // Takes the text between "src=" and "alt", strips quotes and backslashes, and keeps
-            // the part after "/images/". The image reference is then replaced with an absolute
-            // address under ClientBin/Images. Any of these markers missing makes Substring throw.
-            string strImgSrc = strResponse.Substring(strResponse.IndexOf("src=") + 4, (strResponse.IndexOf("alt") - (strResponse.IndexOf("src=") + 4))).Trim();
-            strImgSrc = strImgSrc.Trim('\\', '"');
-            string strImgSrcImages = strImgSrc.Substring(strImgSrc.IndexOf("/images/") + 8, (strImgSrc.Length - (strImgSrc.IndexOf("/images/") + 8))).Trim();
+                string strResponse = e.Result.ResponseString;
+                // Takes the text between "src=" and "alt", strips quotes and backslashes, and
+                // keeps the part after "/images/". The image reference is then replaced with an
+                // absolute address under ClientBin/Images. Any of these markers missing makes
+                // Substring throw.
+                string strImgSrc = strResponse.Substring(strResponse.IndexOf("src=") + 4, (strResponse.IndexOf("alt") - (strResponse.IndexOf("src=") + 4))).Trim();
+                strImgSrc = strImgSrc.Trim('\\', '"');
+                string strImgSrcImages = strImgSrc.Substring(strImgSrc.IndexOf("/images/") + 8, (strImgSrc.Length - (strImgSrc.IndexOf("/images/") + 8))).Trim();
 
-            string strImgSrcAbsPath = strurl + "/ClientBin/Images/" + strImgSrcImages;
-            strResponse = strResponse.Replace(strImgSrc, strImgSrcAbsPath);
-            DownloadLinkHtml = strResponse;
+                string strImgSrcAbsPath = strurl + "/ClientBin/Images/" + strImgSrcImages;
+                strResponse = strResponse.Replace(strImgSrc, strImgSrcAbsPath);
+                DownloadLinkHtml = strResponse;
+            }
             isEncryptedFileLoaded = true;
             InvokeLoadCompleteEvent();
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using IxtaVel.Common;
 
 namespace IxtaVel.PG
@@ -134,16 +135,17 @@ namespace IxtaVel.PG
                     AddError("AllocAmount", "Please enter valid amount");
                     return;
                 }
-                // The balance is text; a value that cannot be converted throws and is swallowed
-                // below, leaving no error recorded and letting submit proceed.
-                if (AllocAmount > Convert.ToDouble(SelectedProduct.ProductBalance))
+                // The balance is the service's text, with a '.' decimal point; a value that cannot
+                // be converted throws and fails the check below.
+                if (AllocAmount > Convert.ToDouble(SelectedProduct.ProductBalance, CultureInfo.InvariantCulture))
                 {
                     AddError("AllocAmount", "Amount entered cannot be greater than balance of Move From Product");
                     return;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                AddError("SelectedProduct", ex.Message);
             }
         }
 
@@ -158,7 +160,7 @@ namespace IxtaVel.PG
             // The response is records ending in '$', each "id|name|balance"; for example
             // "12|Growth|500.00$" gives one product with balance 500.00. The last '$' is removed
             // first so Split yields no empty trailing record.
-            if (e.Result.ResponseStatus && !(string.IsNullOrEmpty(e.Result.ResponseString)))
+            if (e.Error == null && e.Result.ResponseStatus && !(string.IsNullOrEmpty(e.Result.ResponseString)))
             {
                 string strResponse = e.Result.ResponseString;
                 strResponse = strResponse.Remove(strResponse.LastIndexOf('$'));
@@ -181,15 +183,17 @@ namespace IxtaVel.PG
 
         void wcfClient_GetPGDiscalimerCompleted(object sender, PGWCF.GetPGDiscalimerCompletedEventArgs e)
         {
-            DisclaimerHTML = e.Result.ResponseString;
+            if (e.Error == null)
+                DisclaimerHTML = e.Result.ResponseString;
         }
 
         void wcfClient_SubmitWithdrawalRequestCompleted(object sender, PGWCF.SubmitWithdrawalRequestCompletedEventArgs e)
         {
-            // Inputs are cleared before listeners are told, whether or not the request succeeded.
+            // Inputs are cleared before listeners are told, whether or not the request succeeded;
+            // a failed call is told as a refused request with the error's message.
             Clear();
             if (SubmitCompleted != null)
-                SubmitCompleted(e.Result.ResponseStatus, e.Result.ResponseString);
+                SubmitCompleted(e.Error == null && e.Result.ResponseStatus, e.Error == null ? e.Result.ResponseString : e.Error.Message);
         }
         #endregion
     }

@@ -10,7 +10,7 @@ namespace PG.Tests
 {
     public class AllocationTests
     {
-        private static AllocationViewModel LoadAllocation()
+        internal static AllocationViewModel LoadAllocation()
         {
             Session.SignIn();
             ManualResetEvent evtLoaded = new ManualResetEvent(false);

@@ -51,6 +51,54 @@ namespace PG.Tests
         }
 
         [Fact]
+        public void FailedCallsStillEndEveryLoadAndSubmit()
+        {
+            TransferViewModel transfer = TransferTests.LoadTransfer();
+            transfer.SelectedExchange = "1";
+            transfer.SelectedBank = "ING";
+            transfer.Price = 5000;
+            WithdrawalViewModel withdrawal = WithdrawalTests.LoadWithdrawal();
+            withdrawal.SelectedProduct = withdrawal.Products.Single(p => p.ProductId == "8");
+            withdrawal.AllocAmount = 100;
+            AllocationViewModel allocation = AllocationTests.LoadAllocation();
+            allocation.SelectedFromProduct = allocation.FromProducts.Single(p => p.ProductId == "2");
+            allocation.SelectedToProduct = allocation.ToProducts.Single(p => p.ProductId == "1");
+            allocation.AllocAmount = 100;
+
+            ManualResetEvent evtTransferred = new ManualResetEvent(false);
+            transfer.evtTransferSubmitCompleted += () => evtTransferred.Set();
+            bool blWithdrawn = true, blAllocated = true;
+            CountdownEvent evtDone = new CountdownEvent(6);
+            withdrawal.SubmitCompleted += (status, message) => { blWithdrawn = status; evtDone.Signal(); };
+            allocation.SubmitCompleted += (status, message) => { blAllocated = status; evtDone.Signal(); };
+            PayoutViewModel payout = null;
+            WithdrawalViewModel reloaded = null;
+            AllocationViewModel reallocated = null;
+            AllocationReportViewModel allocationReport = null;
+            FundsTransferReportViewModel transferReport = null;
+            string strShown = Session.Shown(() => Session.ServerFails(() =>
+            {
+                transfer.Submit();
+                withdrawal.Submit();
+                allocation.Submit();
+                new TransferViewModel().evtInputDataLoaded += () => evtDone.Signal();
+                payout = new PayoutViewModel();
+                payout.evtProductsLoaded += () => evtDone.Signal();
+                reloaded = new WithdrawalViewModel();
+                reloaded.LoadCompleted += () => evtDone.Signal();
+                reallocated = new AllocationViewModel();
+                reallocated.LoadCompleted += () => evtDone.Signal();
+                allocationReport = new AllocationReportViewModel();
+                transferReport = new FundsTransferReportViewModel();
+            }, () => Session.WaitUntil(() => evtTransferred.WaitOne(0) && evtDone.IsSet && allocationReport.FromProducts.Count == 1 && transferReport.BankList.Count == 1)));
+
+            Assert.Contains("MessageBox: ", strShown);
+            Assert.False(blWithdrawn || blAllocated);
+            Assert.Equal(new[] { "0" }, payout.Products.Select(p => p.Key).Concat(reloaded.Products.Select(p => p.ProductId)).Distinct());
+            Assert.Equal("0", reallocated.FromProducts.Single().ProductId);
+        }
+
+        [Fact]
         public void ReportOfARefusedRequestCarriesNoRows()
         {
             Session.SignIn();

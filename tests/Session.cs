@@ -2,7 +2,10 @@ extern alias PGService;
 
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using IxtaVel.Common;
 using IxtaVel.PG;
@@ -35,6 +38,34 @@ namespace PG.Tests
             User.OCTransactionId = "1";
             User.AllowedSegments = new List<string> { "1", "2" };
             User.AllowedProductsList = new Dictionary<string, string> { { "1", "NSE Equity" }, { "2", "NSE Derivatives" }, { "3", "MCX Commodity" }, { "8", "Mutual Fund" } };
+        }
+
+        /// <summary>
+        /// In place of the service, a server that takes the requests that send makes and then drops
+        /// them, so that they fail once send has subscribed to their replies; wait runs before the
+        /// service starts again.
+        /// </summary>
+        public static void ServerFails(Action send, Action wait)
+        {
+            PGService::IxtaVel.PG.Service.Program.Stop();
+            TcpListener objListener = new TcpListener(IPAddress.Loopback, new Uri(ConfigurationManager.AppSettings["PGServiceAddress"]).Port);
+            objListener.Start();
+            try
+            {
+                send();
+            }
+            finally
+            {
+                objListener.Stop();
+            }
+            try
+            {
+                wait();
+            }
+            finally
+            {
+                PGService::IxtaVel.PG.Service.Program.Start();
+            }
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace PG.Tests
 {
     public class TransferTests
     {
-        private static TransferViewModel LoadTransfer(bool blOutOfBrowser = false)
+        internal static TransferViewModel LoadTransfer(bool blOutOfBrowser = false)
         {
             Session.SignIn();
             Application objApplication = new Application();
@@ -133,6 +133,7 @@ namespace PG.Tests
             viewModel.SelectedMappedBank = viewModel.DicMappedBanks[1].Key;
             viewModel.SelectedBankAccount = "0";
             viewModel.Price = 500;
+            // HDFC Direct Debit sets no amount limit, so the account rules that follow it still run.
             Assert.Equal(ConfigManager.dMsgMaster["NNSL332"], ErrorOf(viewModel));
             viewModel.SelectedBankAccount = "50100087654321#^#";
             Assert.Equal(ConfigManager.dMsgMaster["NNSL334"], ErrorOf(viewModel));

@@ -29,7 +29,15 @@ namespace IxtaVel.PG.Service
             objHost.AddServiceEndpoint(typeof(IPGService), objBinding, "PGWCF.svc");
             objHost.AddServiceEndpoint(typeof(IClientAccessPolicy), new WebHttpBinding(), string.Empty).Behaviors.Add(new WebHttpBehavior());
             objHost.Open();
+        }
 
+        /// <summary>
+        /// Stops the service; Start opens it again over the data of PGData.xml.
+        /// </summary>
+        public static void Stop()
+        {
+            objHost.Close();
+            objHost = null;
         }
 
         public static void Main()
@@ -37,7 +45,7 @@ namespace IxtaVel.PG.Service
             Start();
             Console.WriteLine("PG service stand-in listening at " + objHost.BaseAddresses[0] + "PGWCF.svc; press Enter to stop.");
             Console.ReadLine();
-            objHost.Close();
+            Stop();
         }
     }
 }
