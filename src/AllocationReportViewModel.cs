@@ -132,6 +132,8 @@ namespace IxtaVel.PG
             AllProducts = new ObservableCollection<PeriodicityData>();
             FromProducts = new ObservableCollection<PeriodicityData>();
             ToProducts = new ObservableCollection<PeriodicityData>();
+            // The dates start at today, as an empty date does, so the date search always has both.
+            FromProductDate = ToProductDate = DateTime.Today;
             SetProducts();
         }
         #endregion

@@ -13,13 +13,13 @@ namespace IxtaVel.PG
 {
     /// <summary>
     /// Enables the cancel link only when the bound value's text is exactly "PENDING", compared with
-    /// case sensitivity.
+    /// case sensitivity; a null value, before the data has loaded, disables it.
     /// </summary>
     public class CancelLinkIsEnableConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            string s = value.ToString();
+            string s = System.Convert.ToString(value);
             if (string.Compare(s, "PENDING") == 0)
                 return true;
             else

@@ -34,9 +34,10 @@ namespace IxtaVel.PG
             ProgressBar = ftrgucFundsReport.progressBarSubmit;
             this.Loaded += new RoutedEventHandler(FundAllocationReport_Loaded);
             this.Unloaded += new RoutedEventHandler(FundAllocationReport_Unloaded);
-            // The first load runs in the constructor, before Loaded attaches the completion
-            // handler, so a reply arriving before Loaded is not shown; the page count falls back
-            // to 0 when the setting is empty.
+            objReports.GetFundAllocReportCompleted += new EventHandler<ReportEventArgs>(objReports_GetFundAllocReportCompleted);
+            // The first load runs in the constructor, after the completion handler is attached, so
+            // a reply arriving before Loaded is shown too; the page count falls back to 0 when the
+            // setting is empty.
             LoadReports(string.Empty, "0", "0", string.Empty, string.Empty, string.IsNullOrEmpty(ConfigManager.PG_MiniReport_Page_Count) ? 0 : int.Parse(ConfigManager.PG_MiniReport_Page_Count), "A", "A", "Ac");
         }
 
@@ -52,6 +53,8 @@ namespace IxtaVel.PG
 
         void FundAllocationReport_Loaded(object sender, RoutedEventArgs e)
         {
+            // Taken off first, so that the first Loaded does not add to the constructor's copy.
+            objReports.GetFundAllocReportCompleted -= new EventHandler<ReportEventArgs>(objReports_GetFundAllocReportCompleted);
             objReports.GetFundAllocReportCompleted += new EventHandler<ReportEventArgs>(objReports_GetFundAllocReportCompleted);
             ftrgucFundsReport.RefreshButton.Click += new RoutedEventHandler(RefreshButton_Click);
         }
@@ -62,9 +65,9 @@ namespace IxtaVel.PG
             // off, the call matches the constructor's default load.
             if (chkFilter.IsChecked.Value)
             {
-                // When the Date option is picked, FromProductDate and ToProductDate must hold
-                // values, since .Value on an empty nullable date throws; with All picked the dates
-                // go as empty strings and the option as "A".
+                // When the Date option is picked, FromProductDate and ToProductDate hold values,
+                // today's when none was chosen; with All picked the dates go as empty strings and
+                // the option as "A".
                 LoadReports(string.Empty, objAllocaReportVM.SelectedFromProduct.ProductId, objAllocaReportVM.SelectedToProduct.ProductId, rbtAll.IsChecked.Value ? string.Empty : objAllocaReportVM.FromProductDate.Value.ToString("dd-MMM-yyyy"), rbtAll.IsChecked.Value ? string.Empty : objAllocaReportVM.ToProductDate.Value.ToString("dd-MMM-yyyy"), 0, "A", rbtAll.IsChecked.Value ? "A" : string.Empty, "Ac");
             }
             else

@@ -21,7 +21,8 @@ namespace IxtaVel.PG
         public FTSLProgressBar ProgressBar = null;
         /// <summary>
         /// The grid and progress bar are taken from the embedded report control. The first load
-        /// starts here, before Loaded attaches the completion and refresh handlers.
+        /// starts here, after the completion handler is attached, so its reply is shown even when
+        /// it comes before Loaded.
         /// </summary>
         public FundWithdrawalReport()
         {
@@ -34,6 +35,7 @@ namespace IxtaVel.PG
 
             this.Loaded += new RoutedEventHandler(FundWithdrawalReport_Loaded);
             this.Unloaded += new RoutedEventHandler(FundWithdrawalReport_Unloaded);
+            objReports.GetFundWithdrawReportCompleted += new EventHandler<ReportEventArgs>(objReports_GetFundWithdrawReportCompleted);
 
             // The initial load has no filters. A missing or empty page-count setting gives a
             // record count of 0.
@@ -49,9 +51,9 @@ namespace IxtaVel.PG
             if (chkFilter.IsChecked.Value)
             {
                 // "All" sends empty dates, so only the status narrows the list. Otherwise dates go
-                // out as dd-MMM-yyyy text, and both dates must have values.
-                LoadReports(rbtAll.IsChecked.Value ? string.Empty : objWithdrReportVM.FromDate.Value.ToString("dd-MMM-yyyy"),
-                            rbtAll.IsChecked.Value ? string.Empty : objWithdrReportVM.ToDate.Value.ToString("dd-MMM-yyyy"),
+                // out as dd-MMM-yyyy text, and a date left empty leaves that end of the range open.
+                LoadReports(rbtAll.IsChecked.Value || !objWithdrReportVM.FromDate.HasValue ? string.Empty : objWithdrReportVM.FromDate.Value.ToString("dd-MMM-yyyy"),
+                            rbtAll.IsChecked.Value || !objWithdrReportVM.ToDate.HasValue ? string.Empty : objWithdrReportVM.ToDate.Value.ToString("dd-MMM-yyyy"),
                             objWithdrReportVM.StatusChar.ToString(), 0);
             }
             else
@@ -73,6 +75,9 @@ namespace IxtaVel.PG
 
         void FundWithdrawalReport_Loaded(object sender, RoutedEventArgs e)
         {
+            // The constructor attached the completion handler already; it is taken off first so
+            // that the first Loaded does not attach a second copy.
+            objReports.GetFundWithdrawReportCompleted -= new EventHandler<ReportEventArgs>(objReports_GetFundWithdrawReportCompleted);
             objReports.GetFundWithdrawReportCompleted += new EventHandler<ReportEventArgs>(objReports_GetFundWithdrawReportCompleted);
             ftrgucFundsReport.RefreshButton.Click += new RoutedEventHandler(RefreshButton_Click);
         }
@@ -174,8 +179,8 @@ namespace IxtaVel.PG
             // Validation runs first, and nothing loads while the view model reports errors.
             objWithdrReportVM.CheckPrimaryValidations();
             if (!objWithdrReportVM.HasErrors)
-                LoadReports(rbtAll.IsChecked.Value ? string.Empty : objWithdrReportVM.FromDate.Value.ToString("dd-MMM-yyyy"),
-                            rbtAll.IsChecked.Value ? string.Empty : objWithdrReportVM.ToDate.Value.ToString("dd-MMM-yyyy"),
+                LoadReports(rbtAll.IsChecked.Value || !objWithdrReportVM.FromDate.HasValue ? string.Empty : objWithdrReportVM.FromDate.Value.ToString("dd-MMM-yyyy"),
+                            rbtAll.IsChecked.Value || !objWithdrReportVM.ToDate.HasValue ? string.Empty : objWithdrReportVM.ToDate.Value.ToString("dd-MMM-yyyy"),
                             objWithdrReportVM.StatusChar.ToString(), 0);
         }
 

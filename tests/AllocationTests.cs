@@ -83,6 +83,7 @@ namespace PG.Tests
             Session.SignIn();
             AllocationReportViewModel viewModel = new AllocationReportViewModel();
             Session.WaitUntil(() => viewModel.FromProducts.Count == 5);
+            Assert.Equal(new DateTime?[] { DateTime.Today, DateTime.Today }, new[] { viewModel.FromProductDate, viewModel.ToProductDate });
             viewModel.SelectedFromProduct = viewModel.FromProducts.Single(p => p.ProductId == "2");
             Assert.Equal(new[] { "0", "1" }, viewModel.ToProducts.Select(p => p.ProductId));
             Assert.Equal("0", viewModel.SelectedToProduct.ProductId);

@@ -50,6 +50,7 @@ namespace PG.Tests
             GridDataRow row = ReportRow(strRequestId);
             Assert.Equal("PENDING", row["_sStatus"]);
             CancelLinkIsEnableConverter converter = new CancelLinkIsEnableConverter();
+            Assert.Equal(false, converter.Convert(null, typeof(bool), null, null));
             Assert.Equal(true, converter.Convert(row["_sStatus"], typeof(bool), null, null));
 
             // What FundWithdrawalReport.CancelLinkButton_Click sends for the link's request id.

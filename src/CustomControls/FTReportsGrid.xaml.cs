@@ -285,20 +285,30 @@ namespace IxtaVel.PG.CustomControls
 
 
             // The saved grouping and sorting come from the Changing events, so they hold the
-            // columns of the earlier load; those column objects were removed by AddGridDataColumns
-            // unless they are the kept CancelledChecks or ModifyLinks columns.
+            // columns of the earlier load, which AddGridDataColumns has replaced; they are applied
+            // to the new columns of the same names.
             if (dgcPrevGroupedColumns != null)
             {
-                this.c1DGReports.GroupBy(dgcPrevGroupedColumns);
+                this.c1DGReports.GroupBy(ToCurrentColumns(dgcPrevGroupedColumns));
             }
 
             if (dgcPrevSortedColumns != null)
             {
-                this.c1DGReports.SortBy(dgcPrevSortedColumns);
+                this.c1DGReports.SortBy(ToCurrentColumns(dgcPrevSortedColumns));
             }
 
             this.c1DGReports.UpdateLayout();
 
+        }
+
+        /// <summary>
+        /// The saved columns and directions, each column replaced by the grid's column of the same
+        /// name; a column that the grid no longer has is left out.
+        /// </summary>
+        private DataGridColumnValue<DataGridSortDirection>[] ToCurrentColumns(DataGridColumnValue<DataGridSortDirection>[] dgcColumns)
+        {
+            return dgcColumns.Where(c => this.c1DGReports.Columns.Contains(c.Column.Name))
+                .Select(c => new DataGridColumnValue<DataGridSortDirection>(this.c1DGReports.Columns[c.Column.Name], c.Value)).ToArray();
         }
 
         /// <summary>
@@ -837,8 +847,7 @@ namespace IxtaVel.PG.CustomControls
             try
             {
                 // ShowDialog can throw when it is not called from a user action; that exception is
-                // swallowed, and the code below then fails to open the file and its own catch
-                // swallows that too.
+                // swallowed, and the code below then fails to open the file and shows that error.
                 if (dialog.ShowDialog() == false)
                     return;
             }
@@ -855,8 +864,9 @@ namespace IxtaVel.PG.CustomControls
                     xExport.Save(stream);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                FTSLMessageBox.Show(ex.Message);
             }
 
 
