@@ -543,10 +543,10 @@ namespace IxtaVel.PG
                      || (mktSegId == 268435456) || (mktSegId == 268435457)
                      || (mktSegId == 16))
                 {
-                    // These two checks run in sequence. With a "0" locator the second check also
-                    // matches, so the offset ends as 4 even for segment 16.
+                    // Segment 16 keeps two decimals with a "0" locator, as in GetPriceFormatter;
+                    // the other segments get four with "0" or "10000".
                     if (mktSegId == 16 && decimalLoc.Trim() == "0") decimalOffset = 2;
-                    if (decimalLoc.Trim() == "0" || decimalLoc.Trim() == "10000") decimalOffset = 4;
+                    else if (decimalLoc.Trim() == "0" || decimalLoc.Trim() == "10000") decimalOffset = 4;
                 }
                 else if ((mktSegId == 262144) || (mktSegId == 262145))
                 {
@@ -1168,10 +1168,9 @@ namespace IxtaVel.PG
                 strKeyPair = productId;
                 strProductIds = strProductIds + strKeyPair + ",";
             }
-            // The trailing comma is removed from the product list only. This runs outside the try,
-            // so an empty product list makes LastIndexOf return -1 and Remove throws to the
-            // caller.
-            strProductIds = strProductIds.Remove(strProductIds.LastIndexOf(','));
+            // The trailing comma is removed from the product list only; an empty product list
+            // stays empty.
+            strProductIds = strProductIds.TrimEnd(',');
 
             StringBuilder strRequest = new StringBuilder();
             try
@@ -1236,7 +1235,7 @@ namespace IxtaVel.PG
                 strKeyPair = productId;
                 strProductIds = strProductIds + strKeyPair + ",";
             }
-            strProductIds = strProductIds.Remove(strProductIds.LastIndexOf(','));
+            strProductIds = strProductIds.TrimEnd(',');
 
             StringBuilder strRequest = new StringBuilder();
             try

@@ -44,7 +44,6 @@ namespace IxtaVel.PG
             try
             {
                 //To avoid cross threding
-                objrptFundsReportargs = new ReportEventArgs();
                 BackgroundWorker bgwFundsReport = new BackgroundWorker();
                 bgwFundsReport.DoWork += new DoWorkEventHandler(bgwFundsReport_DoWork);
                 bgwFundsReport.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwFundsReport_RunWorkerCompleted);
@@ -59,11 +58,14 @@ namespace IxtaVel.PG
         void bgwFundsReport_DoWork(object sender, DoWorkEventArgs e)
         {
             IxtaVel.PG.PGWCF.GetFundsReportCompletedEventArgs objEventargs = e.Argument as IxtaVel.PG.PGWCF.GetFundsReportCompletedEventArgs;
+            // Each worker fills args of its own and hands them on as its result, so requests
+            // that overlap keep their own rows.
+            ReportEventArgs objReportArgs = new ReportEventArgs();
+            e.Result = objReportArgs;
             // ValidateSession runs before the Error and ResponseStatus checks, so it sees the
             // result even for failed calls. If e.Argument is not the expected type, objEventargs
             // is null and this line throws. BackgroundWorker then reports that through
-            // RunWorkerCompleted's Error, which is ignored, and listeners still receive the empty
-            // args.
+            // RunWorkerCompleted's Error, which is shown, and listeners receive empty args.
             CommonMethods.ValidateSession(objEventargs.Result);
             // On a service error or a false ResponseStatus nothing is filled in, so listeners get
             // a ReportEventArgs whose bindable members are unset. They must check for that rather
@@ -72,14 +74,15 @@ namespace IxtaVel.PG
             {
                 SLDataSet objResultData = objEventargs.Result.ResponseSLDataSet;
                 // ReportsDataTable is shared by all four reports. When requests overlap, the last
-                // worker to finish overwrites it, so read the table from the event args, not from
-                // this property.
-                ReportsDataTable = GenerateFormattedGridDataSet(objResultData, false);
-                AddExtraColumns(ReportsDataTable);
+                // worker to finish overwrites it, so each worker fills its args from its own table,
+                // and listeners read the table from the event args, not from this property.
+                GridDataTable objReportTable = GenerateFormattedGridDataSet(objResultData, false);
+                ReportsDataTable = objReportTable;
+                AddExtraColumns(objReportTable);
 
-                objrptFundsReportargs.BindableGridDataTable = ReportsDataTable;
-                objrptFundsReportargs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
-                objrptFundsReportargs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
+                objReportArgs.BindableGridDataTable = objReportTable;
+                objReportArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(objReportTable.lstGridDataRows);
+                objReportArgs.BindableDataColumns = objReportTable.lstGridDataColumns;
             }
         }
 
@@ -89,9 +92,12 @@ namespace IxtaVel.PG
         /// </summary>
         void bgwFundsReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // A failed worker's error is shown, and its listeners get empty args.
+            if (e.Error != null)
+                FTSLMessageBox.Show(e.Error.GetBaseException().Message);
             if (GetFundsReportCompleted != null)
             {
-                GetFundsReportCompleted(this, objrptFundsReportargs);
+                GetFundsReportCompleted(this, e.Error == null ? (ReportEventArgs)e.Result : new ReportEventArgs());
             }
         }
 
@@ -170,7 +176,6 @@ namespace IxtaVel.PG
             try
             {
                 //To avoid cross threding
-                objrptFundAllocReportargs = new ReportEventArgs();
                 BackgroundWorker bgwFundAllocReport = new BackgroundWorker();
                 bgwFundAllocReport.DoWork += new DoWorkEventHandler(bgwFundAllocReport_DoWork);
                 bgwFundAllocReport.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwFundAllocReport_RunWorkerCompleted);
@@ -185,24 +190,29 @@ namespace IxtaVel.PG
         void bgwFundAllocReport_DoWork(object sender, DoWorkEventArgs e)
         {
             IxtaVel.PG.PGWCF.GetFundAllocationReportCompletedEventArgs objEventargs = e.Argument as IxtaVel.PG.PGWCF.GetFundAllocationReportCompletedEventArgs;
+            ReportEventArgs objReportArgs = new ReportEventArgs();
+            e.Result = objReportArgs;
             CommonMethods.ValidateSession(objEventargs.Result);
             if (objEventargs.Error == null && objEventargs.Result != null && objEventargs.Result.ResponseStatus)
             {
                 SLDataSet objResultData = objEventargs.Result.ResponseSLDataSet;
-                ReportsDataTable = GenerateFormattedGridDataSet(objResultData, false);
-                AddExtraColumns(ReportsDataTable);
+                GridDataTable objReportTable = GenerateFormattedGridDataSet(objResultData, false);
+                ReportsDataTable = objReportTable;
+                AddExtraColumns(objReportTable);
 
-                objrptFundAllocReportargs.BindableGridDataTable = ReportsDataTable;
-                objrptFundAllocReportargs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
-                objrptFundAllocReportargs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
+                objReportArgs.BindableGridDataTable = objReportTable;
+                objReportArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(objReportTable.lstGridDataRows);
+                objReportArgs.BindableDataColumns = objReportTable.lstGridDataColumns;
             }
         }
 
         void bgwFundAllocReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                FTSLMessageBox.Show(e.Error.GetBaseException().Message);
             if (GetFundAllocReportCompleted != null)
             {
-                GetFundAllocReportCompleted(this, objrptFundAllocReportargs);
+                GetFundAllocReportCompleted(this, e.Error == null ? (ReportEventArgs)e.Result : new ReportEventArgs());
             }
         }
 
@@ -273,8 +283,6 @@ namespace IxtaVel.PG
             try
             {
                 //To avoid cross threding
-                objrptFundWithdrawReportargs = new ReportEventArgs();
-
                 BackgroundWorker bgwFundWithdrawReport = new BackgroundWorker();
                 bgwFundWithdrawReport.DoWork += new DoWorkEventHandler(bgwFundWithdrawReport_DoWork);
                 bgwFundWithdrawReport.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwFundWithdrawReport_RunWorkerCompleted);
@@ -289,24 +297,29 @@ namespace IxtaVel.PG
         void bgwFundWithdrawReport_DoWork(object sender, DoWorkEventArgs e)
         {
             IxtaVel.PG.PGWCF.GetFundWithdrawReportCompletedEventArgs objEventargs = e.Argument as IxtaVel.PG.PGWCF.GetFundWithdrawReportCompletedEventArgs;
+            ReportEventArgs objReportArgs = new ReportEventArgs();
+            e.Result = objReportArgs;
             CommonMethods.ValidateSession(objEventargs.Result);
             if (objEventargs.Error == null && objEventargs.Result != null && objEventargs.Result.ResponseStatus)
             {
                 SLDataSet objResultData = objEventargs.Result.ResponseSLDataSet;
-                ReportsDataTable = GenerateFormattedGridDataSet(objResultData, false);
-                AddExtraColumns(ReportsDataTable);
+                GridDataTable objReportTable = GenerateFormattedGridDataSet(objResultData, false);
+                ReportsDataTable = objReportTable;
+                AddExtraColumns(objReportTable);
 
-                objrptFundWithdrawReportargs.BindableGridDataTable = ReportsDataTable;
-                objrptFundWithdrawReportargs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
-                objrptFundWithdrawReportargs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
+                objReportArgs.BindableGridDataTable = objReportTable;
+                objReportArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(objReportTable.lstGridDataRows);
+                objReportArgs.BindableDataColumns = objReportTable.lstGridDataColumns;
             }
         }
 
         void bgwFundWithdrawReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                FTSLMessageBox.Show(e.Error.GetBaseException().Message);
             if (GetFundWithdrawReportCompleted != null)
             {
-                GetFundWithdrawReportCompleted(this, objrptFundWithdrawReportargs);
+                GetFundWithdrawReportCompleted(this, e.Error == null ? (ReportEventArgs)e.Result : new ReportEventArgs());
             }
         }
 
@@ -367,7 +380,6 @@ namespace IxtaVel.PG
             try
             {
                 //To avoid cross threding
-                objrptPayoutReportargs = new ReportEventArgs();
                 BackgroundWorker bgwPayoutReport = new BackgroundWorker();
                 bgwPayoutReport.DoWork += new DoWorkEventHandler(bgwPayoutReport_DoWork);
                 bgwPayoutReport.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwPayoutReport_RunWorkerCompleted);
@@ -382,24 +394,29 @@ namespace IxtaVel.PG
         void bgwPayoutReport_DoWork(object sender, DoWorkEventArgs e)
         {
             IxtaVel.PG.PGWCF.GetPayoutReportCompletedEventArgs objEventargs = e.Argument as IxtaVel.PG.PGWCF.GetPayoutReportCompletedEventArgs;
+            ReportEventArgs objReportArgs = new ReportEventArgs();
+            e.Result = objReportArgs;
             CommonMethods.ValidateSession(objEventargs.Result);
             if (objEventargs.Error == null && objEventargs.Result != null && objEventargs.Result.ResponseStatus)
             {
                 SLDataSet objResultData = objEventargs.Result.ResponseSLDataSet;
-                ReportsDataTable = GenerateFormattedGridDataSet(objResultData, false);
-                AddExtraColumns(ReportsDataTable);
+                GridDataTable objReportTable = GenerateFormattedGridDataSet(objResultData, false);
+                ReportsDataTable = objReportTable;
+                AddExtraColumns(objReportTable);
 
-                objrptPayoutReportargs.BindableGridDataTable = ReportsDataTable;
-                objrptPayoutReportargs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(ReportsDataTable.lstGridDataRows);
-                objrptPayoutReportargs.BindableDataColumns = ReportsDataTable.lstGridDataColumns;
+                objReportArgs.BindableGridDataTable = objReportTable;
+                objReportArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(objReportTable.lstGridDataRows);
+                objReportArgs.BindableDataColumns = objReportTable.lstGridDataColumns;
             }
         }
 
         void bgwPayoutReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+                FTSLMessageBox.Show(e.Error.GetBaseException().Message);
             if (GetPayoutReportCompleted != null)
             {
-                GetPayoutReportCompleted(this, objrptPayoutReportargs);
+                GetPayoutReportCompleted(this, e.Error == null ? (ReportEventArgs)e.Result : new ReportEventArgs());
             }
         }
 
@@ -673,11 +690,5 @@ namespace IxtaVel.PG
         #endregion
         #endregion
 
-        #region Events
-        private ReportEventArgs objrptFundsReportargs = null;
-        private ReportEventArgs objrptFundAllocReportargs = null;
-        private ReportEventArgs objrptPayoutReportargs = null;
-        private ReportEventArgs objrptFundWithdrawReportargs = null;
-        #endregion
     }
 }

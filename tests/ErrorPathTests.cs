@@ -27,6 +27,13 @@ namespace PG.Tests
             Assert.Equal(new[] { "0" }, payout.Products.Select(p => p.Key));
             Assert.Equal("0", payout.SelectedExchange);
             Assert.Equal(new[] { "0" }, withdrawal.Products.Select(p => p.ProductId));
+
+            User.AllowedProductsList.Clear();
+            ManualResetEvent evtNone = new ManualResetEvent(false);
+            WithdrawalViewModel none = new WithdrawalViewModel();
+            none.LoadCompleted += () => evtNone.Set();
+            Session.Wait(evtNone);
+            Assert.Equal(new[] { "0" }, none.Products.Select(p => p.ProductId));
         }
 
         [Fact]

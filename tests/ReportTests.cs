@@ -33,6 +33,34 @@ namespace PG.Tests
         }
 
         [Fact]
+        public void OverlappingReportsEachGetTheirOwnRowsAndColumns()
+        {
+            Session.SignIn();
+            // As a report screen searches again while the rows of its last search are still being
+            // bound: each reply comes while the ones before it are held at DataSourceCreator.
+            Reports objReports = new Reports();
+            List<ReportEventArgs> lstFunds = new List<ReportEventArgs>();
+            ReportEventArgs objPayout = null;
+            objReports.GetFundsReportCompleted += (sender, e) => { lock (lstFunds) lstFunds.Add(e); };
+            objReports.GetPayoutReportCompleted += (sender, e) => objPayout = e;
+            lock (typeof(DataSourceCreator))
+            {
+                foreach (Action request in new Action[] { () => objReports.GetFundsReport("1", 0, true, "0", "0", 2, string.Empty),
+                    () => objReports.GetFundsReport("2", 0, true, "0", "0", 2, string.Empty), () => objReports.GetPayoutReport(string.Empty, 10) })
+                {
+                    GridDataTable objBefore = objReports.ReportsDataTable;
+                    request();
+                    Session.WaitUntil(() => objReports.ReportsDataTable != objBefore);
+                }
+            }
+            Session.WaitUntil(() => { lock (lstFunds) return lstFunds.Count == 2 && objPayout != null; });
+
+            Assert.Equal(new[] { "1", "2" }, lstFunds.Select(r => string.Join(",", r.BindableGridDataTable.lstGridDataRows.Select(row => row["_nProductId"]).Distinct())).OrderBy(p => p));
+            Assert.All(lstFunds, r => Assert.Equal("sTransactionId", r.BindableDataColumns[0].ID));
+            Assert.Equal("sRequestId", objPayout.BindableDataColumns[0].ID);
+        }
+
+        [Fact]
         public void FormattedGridDataSetTakesColumnsFromMetadataAndShowsAssignedOnes()
         {
             SLDataSet slds = new SLDataSet();

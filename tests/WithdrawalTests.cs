@@ -53,7 +53,9 @@ namespace PG.Tests
             Assert.Equal(false, converter.Convert(null, typeof(bool), null, null));
             Assert.Equal(true, converter.Convert(row["_sStatus"], typeof(bool), null, null));
 
-            // What FundWithdrawalReport.CancelLinkButton_Click sends for the link's request id.
+            // What FundWithdrawalReport.CancelLinkButton_Click sends for the link's request id,
+            // here for a user who has no product allowed any more.
+            User.AllowedProductsList.Clear();
             ManualResetEvent evtCancelled = new ManualResetEvent(false);
             PGWCFClient objClient = new PGWCFClient();
             objClient.CancelWithdrawalRequestCompleted += (sender, e) => evtCancelled.Set();
