@@ -28,6 +28,7 @@ namespace PG.Tests
             Assert.Equal("0", payout.SelectedExchange);
             Assert.Equal(new[] { "0" }, withdrawal.Products.Select(p => p.ProductId));
 
+            // No product allowed at all: the request goes with an empty product list.
             User.AllowedProductsList.Clear();
             ManualResetEvent evtNone = new ManualResetEvent(false);
             WithdrawalViewModel none = new WithdrawalViewModel();
