@@ -128,7 +128,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("FundAllocationWithdrawalReport.xaml.cs", "CancelLinkButton_Click", ex);
+                LogManager.WriteErrorLog("FundWithdrawalReport.xaml.cs", "CancelLinkButton_Click", ex);
             }
         }
 
@@ -162,7 +162,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("FundAllocationWithdrawalReport.xaml.cs", "AddResourceToTemplateColumns", ex);
+                LogManager.WriteErrorLog("FundWithdrawalReport.xaml.cs", "AddResourceToTemplateColumns", ex);
             }
         }
 

@@ -78,7 +78,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("FundsTransferReport.cs", "RefreshButton_Click", ex);
+                LogManager.WriteErrorLog("FundsTransferReport.xaml.cs", "RefreshButton_Click", ex);
             }
         }
 

@@ -60,7 +60,7 @@ namespace IxtaVel.PG
             {
                 // Exceptions are logged and not rethrown, so a failure to open the window is never
                 // reported to the caller.
-                LogManager.WriteErrorLog("TradingMenuManager.cs", "InvokeTransferFund", e);
+                LogManager.WriteErrorLog("PGMenuManager.cs", "InvokeTransferFund", e);
             }
         }
 

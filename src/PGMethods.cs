@@ -1394,7 +1394,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("PGMethods.cs", "CreatePayoutSubmitRequest", ex);
+                LogManager.WriteErrorLog("PGMethods.cs", "CreateAllocationSubmitRequest", ex);
             }
 
             return strRequest.ToString();
@@ -1437,7 +1437,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("PGMethods.cs", "CreatePayoutSubmitRequest", ex);
+                LogManager.WriteErrorLog("PGMethods.cs", "CreateWithdrawalSubmitRequest", ex);
             }
 
             return strRequest.ToString();

@@ -84,7 +84,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("PayoutReport.cs", "RefreshButton_Click", ex);
+                LogManager.WriteErrorLog("PayoutReport.xaml.cs", "RefreshButton_Click", ex);
             }
         }
 

@@ -167,7 +167,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("Reports.cs", "GetFundsReport", ex);
+                LogManager.WriteErrorLog("Reports.cs", "GetFundAllocReport", ex);
             }
         }
 
@@ -183,7 +183,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("Reports.cs", "objClient_GetFundsReportCompleted", ex);
+                LogManager.WriteErrorLog("Reports.cs", "objClient_GetFundAllocationReportCompleted", ex);
             }
         }
 
@@ -249,7 +249,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("Reports.cs", "CreateFundsReportRequest", ex);
+                LogManager.WriteErrorLog("Reports.cs", "CreateFundAllocReportRequest", ex);
             }
             return sbRequest.ToString();
         }
@@ -274,7 +274,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("Reports.cs", "GetFundWithdrawReport", ex); ;
+                LogManager.WriteErrorLog("Reports.cs", "GetFundWithdrawReport", ex);
             }
         }
 
@@ -346,7 +346,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("Report.cs", "CreateFundWithdrReportRequest", ex);
+                LogManager.WriteErrorLog("Reports.cs", "CreateFundWithdrawReportRequest", ex);
             }
             return sbRequest.ToString();
         }
@@ -387,7 +387,7 @@ namespace IxtaVel.PG
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("Reports.cs", "objClient_GetFundsReportCompleted", ex);
+                LogManager.WriteErrorLog("Reports.cs", "objClient_GetPayoutReportCompleted", ex);
             }
         }
 
@@ -458,15 +458,15 @@ namespace IxtaVel.PG
                 grdDT.lstGridDataColumns.Add(new GridDataColumn("RowIndentifier", "RowIndentifier", "RowIndentifier", false, Visibility.Collapsed, false));
                 grdDT.lstGridDataColumns.Add(new GridDataColumn("IsLoadingCompleted", "IsLoadingCompleted", "IsLoadingCompleted", false, Visibility.Collapsed, false));
 
-                foreach (GridDataRow gps in grdDT.lstGridDataRows)
+                foreach (GridDataRow objRow in grdDT.lstGridDataRows)
                 {
-                    gps["RowIndentifier"] = Guid.NewGuid();
-                    gps["IsLoadingCompleted"] = "0";
+                    objRow["RowIndentifier"] = Guid.NewGuid();
+                    objRow["IsLoadingCompleted"] = "0";
                 }
             }
             catch (Exception ex)
             {
-                LogManager.WriteErrorLog("Reports.cs", "AddRowIdentifierToEachColumns", ex);
+                LogManager.WriteErrorLog("Reports.cs", "AddExtraColumns", ex);
             }
         }
 
@@ -480,7 +480,7 @@ namespace IxtaVel.PG
                 grdDT = new GridDataTable();
                 foreach (SLDataColumn sldc in slds.Tables["0"].Columns.Values)
                 {
-                    string columnID = sldc.ColumnName.ToString();
+                    string columnID = sldc.ColumnName;
 
 
                     // Table "2" holds the list of columns that start visible, "|"-separated in the
@@ -489,7 +489,7 @@ namespace IxtaVel.PG
                     // visibility.
                     if (slds.Tables.Count >= 3 && slds.Tables["2"] != null && slds.Tables["2"].Rows.Count > 0)
                     {
-                        string gpsActualColumnName = string.Empty;
+                        string strActualName = string.Empty;
 
                         string assigncol = slds.Tables["2"].Rows["0"]["AssignedColumns"].ToString();
 
@@ -501,8 +501,8 @@ namespace IxtaVel.PG
                         // Table "1" is the column metadata, matched on sColumnId. Only the first
                         // matching row is used when there are several. With no match, the column
                         // defaults to a string type with no filter.
-                        IEnumerable<SLDataRow> res1 = slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID);
-                        if (res1.Count() > 0)
+                        IEnumerable<SLDataRow> columnInfoRows = slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID);
+                        if (columnInfoRows.Count() > 0)
                         {
                             // Type.GetType returns null for a name it cannot resolve, and that
                             // makes every cell in this column fail conversion later. Enum.Parse
@@ -510,16 +510,16 @@ namespace IxtaVel.PG
                             // here.
                             gdc.DataType = Type.GetType(slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID).First()["cFullTypeName"].ToString());
                             gdc.FilterType = (FilterType)Enum.Parse(typeof(FilterType), slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID).First()["cFilterType"].ToString(), true);
-                            gpsActualColumnName = slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID).First()["sColumnName"].ToString();
+                            strActualName = slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID).First()["sColumnName"].ToString();
                         }
                         else
                         {
-                            gpsActualColumnName = columnID;
+                            strActualName = columnID;
 
                             gdc.DataType = Type.GetType("System.String");
                             gdc.FilterType = FilterType.None;
                         }
-                        gdc.ActualName = gpsActualColumnName;
+                        gdc.ActualName = strActualName;
                         gdc.ModifiedName = CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars(columnID));
 
                         // Visibility needs an exact match of the whole ID after splitting. For
@@ -536,15 +536,15 @@ namespace IxtaVel.PG
                     }
                     else
                     {
-                        string gpsActualColumnName = string.Empty;
+                        string strActualName = string.Empty;
 
                         GridDataColumn gdc = new GridDataColumn();
                         gdc.ID = columnID;
                         gdc.Filterable = true;
                         gdc.Sortable = true;
 
-                        IEnumerable<SLDataRow> res1 = slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID);
-                        if (res1.Count() > 0)
+                        IEnumerable<SLDataRow> columnInfoRows = slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID);
+                        if (columnInfoRows.Count() > 0)
                         {
                             object objFilterType = null;
                             object objTypeName = null;
@@ -558,7 +558,7 @@ namespace IxtaVel.PG
 
                             gdc.DataType = Type.GetType(objTypeName.ToString());
                             gdc.FilterType = (FilterType)Enum.Parse(typeof(FilterType), objFilterType.ToString(), true);
-                            gpsActualColumnName = slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID).First()["sColumnName"].ToString();
+                            strActualName = slds.Tables["1"].Rows.Values.Where(x => x["sColumnId"].ToString() == columnID).First()["sColumnName"].ToString();
                         }
                         else
                         {
@@ -576,18 +576,18 @@ namespace IxtaVel.PG
                             if (resSLDC != null && !string.IsNullOrEmpty(resSLDC.FullTypeName))
                             {
                                 gdc.DataType = Type.GetType(resSLDC.FullTypeName);
-                                gpsActualColumnName = resSLDC.ColumnName;
+                                strActualName = resSLDC.ColumnName;
                             }
                             else
                             {
-                                gpsActualColumnName = columnID;
+                                strActualName = columnID;
                                 gdc.DataType = Type.GetType("System.String");
                             }
 
 
                             gdc.FilterType = FilterType.None;
                         }
-                        gdc.ActualName = gpsActualColumnName;
+                        gdc.ActualName = strActualName;
                         gdc.ModifiedName = CommonMethods.CreateModifiedName(CommonMethods.RemoveSpecialChars(columnID));
                         grdDT.lstGridDataColumns.Add(gdc);
                     }
@@ -597,7 +597,7 @@ namespace IxtaVel.PG
                 {
                     foreach (Dictionary<string, object> row in slds.Tables["0"].Rows.Values)
                     {
-                        GridDataRow gps = new GridDataRow();
+                        GridDataRow objRow = new GridDataRow();
 
                         // Per-row context for price conversion is read once per row before the
                         // column loop. Each value falls back to 0 or an empty string when its key
@@ -608,14 +608,14 @@ namespace IxtaVel.PG
                         else if (row.ContainsKey("nSegmentId"))
                             int.TryParse(row["nSegmentId"].ToString(), out intSegmentId);
 
-                        string selectedPriceMethod = string.Empty;
+                        string strInstrumentName = string.Empty;
                         if (row.ContainsKey("43"))
-                            selectedPriceMethod = row["43"].ToString();
+                            strInstrumentName = row["43"].ToString();
 
-                        string strPriceType = string.Empty;
+                        string strValidity = string.Empty;
                         if (row.ContainsKey("16"))
                         {
-                            strPriceType = row["16"].ToString();
+                            strValidity = row["16"].ToString();
                         }
                         string strPriceNum = string.Empty;
                         if (row.ContainsKey("nPriceNum"))
@@ -639,10 +639,10 @@ namespace IxtaVel.PG
                             strDecimalLocator = row["399"].ToString();
                         }
 
-                        string strPriceCurrencyName = string.Empty;
+                        string strLegIndicator = string.Empty;
                         if (row.ContainsKey("513"))
                         {
-                            strPriceCurrencyName = row["513"].ToString();
+                            strLegIndicator = row["513"].ToString();
                         }
 
                         foreach (GridDataColumn gdc in grdDT.lstGridDataColumns)
@@ -658,21 +658,21 @@ namespace IxtaVel.PG
                                 bool blResult = int.TryParse(gdc.ID, out intColumnId);
 
                                 if (!blResult)
-                                    strColumnName = gdc.ID.ToString();
+                                    strColumnName = gdc.ID;
 
                                 // The indexer read is inside the per-cell try, so a column missing
                                 // from this row, a failed conversion or a null DataType just
                                 // leaves that cell unset; the empty catch keeps one bad cell from
                                 // dropping the whole row.
                                 object objValue = row[gdc.ID];
-                                object objConvertedValue = PGMethods.GetConvertedObject(blResult, ToBeDividedByDecimalLocator, intColumnId, strColumnName, selectedPriceMethod,
-                                                                        intSegmentId, objValue, strPriceType, strPriceNum, strPriceDen, strPriceCurrencyName, strDecimalLocator);
+                                object objConvertedValue = PGMethods.GetConvertedObject(blResult, ToBeDividedByDecimalLocator, intColumnId, strColumnName, strInstrumentName,
+                                                                        intSegmentId, objValue, strValidity, strPriceNum, strPriceDen, strLegIndicator, strDecimalLocator);
 
                                 // Convert.ChangeType coerces the converted value to the column's
                                 // declared type, which comes from the server's cFullTypeName or
                                 // falls back to System.String. Cells are keyed by ModifiedName,
                                 // not by the raw column ID, so bindings must use ModifiedName.
-                                gps[gdc.ModifiedName] = Convert.ChangeType(objConvertedValue, gdc.DataType, null);
+                                objRow[gdc.ModifiedName] = Convert.ChangeType(objConvertedValue, gdc.DataType, null);
                             }
                             catch (Exception)
                             {
@@ -680,7 +680,7 @@ namespace IxtaVel.PG
                             }
 
                         }
-                        grdDT.lstGridDataRows.Add(gps);
+                        grdDT.lstGridDataRows.Add(objRow);
                     }
                 }
                 return grdDT;
