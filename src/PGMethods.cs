@@ -70,7 +70,7 @@ namespace IxtaVel.PG
                                 // example, a value of 500 with PriceNum 10 and PriceDen 1 displays
                                 // as 50. A PriceNum of 0 gives infinity.
                                 if (intMktSegID == 16384)
-                                    dblConvValue = System.Convert.ToDouble(System.Convert.ToDouble(value) / (System.Convert.ToDouble(PriceNum) / (System.Convert.ToDouble(PriceDen))));
+                                    dblConvValue = System.Convert.ToDouble(value) / (System.Convert.ToDouble(PriceNum) / System.Convert.ToDouble(PriceDen));
                                 else
                                     dblConvValue = System.Convert.ToDouble(value);
 
@@ -132,14 +132,14 @@ namespace IxtaVel.PG
                                     if (intMktSegID == 1024)
                                         dblVal = System.Convert.ToDouble(value.ToString().Trim()) / 10000;
                                     else
-                                        dblVal = System.Convert.ToDouble(value.ToString().Trim()) / System.Convert.ToInt64("10000000");
+                                        dblVal = System.Convert.ToDouble(value.ToString().Trim()) / 10000000;
                                 else
                                 {
                                     // When not dividing, the segment 1024 value is multiplied by
                                     // 100 and divided by 10000, which is a net division by 100.
                                     // For example, 7350 becomes 73.5000.
                                     if (intMktSegID == 1024)
-                                        dblVal = System.Convert.ToDouble(System.Convert.ToDouble(value.ToString().Trim()) * 100 / 10000);
+                                        dblVal = System.Convert.ToDouble(value.ToString().Trim()) * 100 / 10000;
                                     else
                                         dblVal = System.Convert.ToDouble(value.ToString().Trim());
                                 }
@@ -200,7 +200,7 @@ namespace IxtaVel.PG
                         convertedValue = GetOrderStatus(value.ToString()).Trim();
                         break;
                     case 905:     //Msg sequence No
-                        convertedValue = value.ToString(); ;
+                        convertedValue = value.ToString();
                         break;
                     case 901:     //OrderNo
                         convertedValue = value.ToString();
@@ -280,7 +280,6 @@ namespace IxtaVel.PG
                     case "Open"://Open Price
                     case "Close"://Close Price
                     case "ATP"://Average Trade Price
-                        string val = string.Empty;
                         if (ToBeDividedByDecimalLocator)
                         {
                             double dblTmpValue = System.Convert.ToDouble(GetFormattedPrice(value.ToString(), intMktSegID, "0"));
@@ -292,11 +291,6 @@ namespace IxtaVel.PG
                             convertedValue = string.Format("{0:" + GetPriceFormatter("0", intMktSegID) + "}", dblCalValue);
 
                         }
-                        // val is never assigned after its initial empty value, so this zero check
-                        // does not run.
-                        if (val.Length > 0)
-                            if (System.Convert.ToDouble(val) == 0)
-                                convertedValue = string.Empty;
                         break;
                     case "Date & Time":
                         convertedValue = value.ToString();
@@ -345,9 +339,7 @@ namespace IxtaVel.PG
             try
             {
                 if (string.IsNullOrEmpty(strPrice)) return strZero;
-                string retPrice = strZero;
-                retPrice = System.Convert.ToDouble(System.Convert.ToDouble(strPrice) / Convert.ToDouble(100)).ToString("#0.00");
-                return retPrice;
+                return (System.Convert.ToDouble(strPrice) / 100).ToString("#0.00");
             }
             catch
             {
@@ -420,9 +412,9 @@ namespace IxtaVel.PG
                      || (intMktSegId == 268435456) || (intMktSegId == 268435457)
                      || (intMktSegId == 262144) || (intMktSegId == 262145)
                      || (intMktSegId == 25) || (intMktSegId == 26))
-                    retPrice = System.Convert.ToDouble(System.Convert.ToDouble(strPrice) / Convert.ToDouble(strDecimalLoc)).ToString(strPriceFormatter);
+                    retPrice = (System.Convert.ToDouble(strPrice) / Convert.ToDouble(strDecimalLoc)).ToString(strPriceFormatter);
                 else
-                    retPrice = System.Convert.ToDouble(System.Convert.ToDouble(strPrice) / Convert.ToDouble(100)).ToString(strPriceFormatter);
+                    retPrice = (System.Convert.ToDouble(strPrice) / 100).ToString(strPriceFormatter);
 
                 return retPrice;
             }
@@ -843,29 +835,29 @@ namespace IxtaVel.PG
         /// <summary>
         /// Get the Order Type 
         /// </summary>
-        /// <param name="strOrdType">Order Type</param>
+        /// <param name="intOrdType">Order Type</param>
         /// <param name="intMktSegID">Market Segment Id</param>
         /// <returns>Returns the order Type in string</returns>
-        public static string GetOrderType(int strOrdType, int intMktSegID)
+        public static string GetOrderType(int intOrdType, int intMktSegID)
         {
             string orderType = string.Empty;
             try
             {
 
-                if (strOrdType == 1) orderType = "RL";
-                else if (strOrdType == 2) orderType = "RL MKT";
-                else if (strOrdType == 3) orderType = "SL";
-                else if (strOrdType == 4) orderType = "SL MKT";
-                else if (strOrdType == 11)
+                if (intOrdType == 1) orderType = "RL";
+                else if (intOrdType == 2) orderType = "RL MKT";
+                else if (intOrdType == 3) orderType = "SL";
+                else if (intOrdType == 4) orderType = "SL MKT";
+                else if (intOrdType == 11)
                 {
                     if (intMktSegID == 1) orderType = "CA";
                     else orderType = "RL";
 
                 }
-                else if (strOrdType.ToString() == "8"
-                         || strOrdType.ToString() == "9"
-                         || strOrdType.ToString() == "10"
-                         || strOrdType.ToString() == "11")
+                else if (intOrdType == 8
+                         || intOrdType == 9
+                         || intOrdType == 10
+                         || intOrdType == 11)
                     orderType = "RL";
             }
             catch
@@ -895,13 +887,13 @@ namespace IxtaVel.PG
                     strInstrumentName == "AUCTSO")
                     {
                         if (strInstrumentName == "AUCBI")
-                            intOrdType = System.Convert.ToInt32("8");
+                            intOrdType = 8;
                         else if (strInstrumentName == "AUCSO")
-                            intOrdType = System.Convert.ToInt32("9");
+                            intOrdType = 9;
                         else if (strInstrumentName == "AUCTBI")
-                            intOrdType = System.Convert.ToInt32("10");
+                            intOrdType = 10;
                         else if (strInstrumentName == "AUCTSO")
-                            intOrdType = System.Convert.ToInt32("11");
+                            intOrdType = 11;
                     }
                     else
                     {
