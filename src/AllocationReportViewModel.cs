@@ -96,7 +96,7 @@ namespace IxtaVel.PG
             {
                 // A null date is replaced with today, so after any assignment the property holds a
                 // value.
-                dtFromProductDate = new DateTime?(value.HasValue ? value.Value : DateTime.Today);
+                dtFromProductDate = value.HasValue ? value.Value : DateTime.Today;
                 RaisePropertyChanged("FromProductDate");
             }
         }
@@ -108,7 +108,7 @@ namespace IxtaVel.PG
             get { return dtToProductDate; }
             set
             {
-                dtToProductDate = new DateTime?(value.HasValue ? value.Value : DateTime.Today);
+                dtToProductDate = value.HasValue ? value.Value : DateTime.Today;
                 RaisePropertyChanged("ToProductDate");
             }
         }
@@ -150,7 +150,7 @@ namespace IxtaVel.PG
             {
                 // Each entry in listProducts has the form "id|name|balance^sub1~sub2...", and the
                 // match is made on the text before the first '|'.
-                string AllProd = listProducts.FirstOrDefault(l => l.Split('|')[0].ToString() == SelectedFromProduct.ProductId);
+                string AllProd = listProducts.FirstOrDefault(l => l.Split('|')[0] == SelectedFromProduct.ProductId);
                 // Everything after the first '^' is the destination list; an entry with nothing
                 // after '^' yields an empty string and no destinations.
                 string SubProd = AllProd.Substring(AllProd.IndexOf('^') + 1);
@@ -202,7 +202,7 @@ namespace IxtaVel.PG
                 listProducts = sRespMessage.Split('$').ToList();
                 // Only the part before '^' describes the source product itself; the destinations
                 // after it are parsed later by FillToProducts.
-                List<PeriodicityData> ProductInList = listProducts.Select(a => a.Substring(0, a.IndexOf('^')).Split('|')).Select(b => new PeriodicityData(b[0].ToString(), b[1].ToString(), b[2].ToString())).ToList();
+                List<PeriodicityData> ProductInList = listProducts.Select(a => a.Substring(0, a.IndexOf('^')).Split('|')).Select(b => new PeriodicityData(b[0], b[1], b[2])).ToList();
                 AllProducts.AddRange(ProductInList);
                 FromProducts.AddRange(ProductInList);
             }

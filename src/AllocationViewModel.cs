@@ -180,10 +180,10 @@ namespace IxtaVel.PG
 
             // Both service calls start here and complete asynchronously in any order; the products
             // handler raises LoadCompleted once the lists are filled.
-            string strGUID = CommonMethods.Encrypt(PGMethods.CreateProductsRequest());
+            string strRequest = CommonMethods.Encrypt(PGMethods.CreateProductsRequest());
            PGWCFClient wcfClient = new PGWCFClient();
             wcfClient.GetAllocationProductsCompleted += new EventHandler<GetAllocationProductsCompletedEventArgs>(wcfClient_GetAllocationProductsCompleted);
-            wcfClient.GetAllocationProductsAsync(strGUID);
+            wcfClient.GetAllocationProductsAsync(strRequest);
             wcfClient.GetPGDiscalimerCompleted += new EventHandler<GetPGDiscalimerCompletedEventArgs>(wcfClient_GetPGDiscalimerCompleted);
             // "FundAlloca" is passed as the disclaimer key for this screen.
             wcfClient.GetPGDiscalimerAsync("FundAlloca");
@@ -196,9 +196,9 @@ namespace IxtaVel.PG
                 PGWCFClient wcfClient = new PGWCFClient();
                 // Throws if either selection is null; the exception is logged and no request is
                 // sent.
-                string strGUID = CommonMethods.Encrypt(PGMethods.CreateAllocationSubmitRequest(SelectedFromProduct.ProductId.ToString(), SelectedToProduct.ProductId.ToString(), AllocAmount.ToString()));
+                string strRequest = CommonMethods.Encrypt(PGMethods.CreateAllocationSubmitRequest(SelectedFromProduct.ProductId.ToString(), SelectedToProduct.ProductId.ToString(), AllocAmount.ToString()));
                 wcfClient.SubmitAllocationRequestCompleted += new EventHandler<SubmitAllocationRequestCompletedEventArgs>(wcfClient_SubmitAllocationRequestCompleted);
-                wcfClient.SubmitAllocationRequestAsync(strGUID);
+                wcfClient.SubmitAllocationRequestAsync(strRequest);
             }
             catch (Exception ex)
             {
@@ -220,10 +220,10 @@ namespace IxtaVel.PG
         /// </summary>
         public void SetProducts()
         {
-            string strGUID = CommonMethods.Encrypt(PGMethods.CreateProductsRequest());
+            string strRequest = CommonMethods.Encrypt(PGMethods.CreateProductsRequest());
            PGWCFClient wcfClient = new PGWCFClient();
             wcfClient.GetAllocationProductsCompleted += new EventHandler<GetAllocationProductsCompletedEventArgs>(wcfClient_GetAllocationProductsCompleted);
-            wcfClient.GetAllocationProductsAsync(strGUID);
+            wcfClient.GetAllocationProductsAsync(strRequest);
             FromBalance = ToBalance = string.Empty;
             AllocAmount = 0;
         }
@@ -236,7 +236,7 @@ namespace IxtaVel.PG
             {
                 // The selected "from" id is matched against the first '|' field of each entry;
                 // FirstOrDefault returns null when no entry matches.
-                string tempValue = listProducts.FirstOrDefault(l => l.Split('|')[0].ToString() == SelectedFromProduct.ProductId);
+                string tempValue = listProducts.FirstOrDefault(l => l.Split('|')[0] == SelectedFromProduct.ProductId);
                 // Everything after the first '^' is the list of products this one may move to;
                 // IndexOf returns -1 when there is no '^', so the whole entry is taken.
                 string tempProducts = tempValue.Substring(tempValue.IndexOf('^') + 1);
@@ -313,7 +313,7 @@ namespace IxtaVel.PG
                 // describes the product itself, while listProducts keeps the full entries for
                 // FillToProducts.
                 var lstValues = listProducts.Select(c => c.Substring(0, c.IndexOf('^')).Split('|'));
-                var lst = lstValues.Select(b => new PeriodicityData(Convert.ToString(b[0]), Convert.ToString(b[1]), Convert.ToString(b[2]))).ToList();
+                var lst = lstValues.Select(b => new PeriodicityData(b[0], b[1], b[2])).ToList();
                 AllProducts.AddRange(lst);
                 FromProducts.AddRange(lst);
             }

@@ -128,12 +128,11 @@ namespace IxtaVel.PG
                 // The response is split on '~' into records and each record on '|' into key and
                 // display text; a record without a '|' would make x[1] throw inside the handler.
                 string result = e.Result.ResponseString.TrimEnd();
-                var crs = result.Split('~').ToList();
+                var lstBankRecords = result.Split('~').ToList();
 
-                if (crs is List<string>
-                                && crs.Count() >= 1)
+                if (lstBankRecords.Count() >= 1)
                 {
-                    BankList.AddRange(crs.Select(b => b.Split('|')).Select(x => new SLDictionary(x[0], x[1])));
+                    BankList.AddRange(lstBankRecords.Select(b => b.Split('|')).Select(x => new SLDictionary(x[0], x[1])));
                 }
             }
 

@@ -72,7 +72,7 @@ namespace IxtaVel.PG
                     // remaining entry is "key|value".
                     sRespMessage = sRespMessage.Remove(sRespMessage.LastIndexOf('$'));
                     List<string> listProducts = sRespMessage.Split('$').ToList();
-                    IEnumerable<SLDictionary> menuList = listProducts.Select(a => a.Split('|')).Select(b => new SLDictionary(b[0].ToString(), b[1].ToString()));
+                    IEnumerable<SLDictionary> menuList = listProducts.Select(a => a.Split('|')).Select(b => new SLDictionary(b[0], b[1]));
                     ProductList.AddRange(menuList.ToList());
                 }
                 else

@@ -276,9 +276,9 @@ namespace IxtaVel.PG
 
                     // Each record needs at least two fields; a record without '|' throws
                     // IndexOutOfRange, which is only logged.
-                    var products1 = from data in products
-                                    select new SLDictionary(data[0].ToString(), (data[1]).ToString());
-                    Products.AddRange(products1.ToList());
+                    var productItems = from data in products
+                                       select new SLDictionary(data[0], data[1]);
+                    Products.AddRange(productItems.ToList());
                 }
                 else
                     Products.Insert(0, new SLDictionary("0", "Select Product"));
@@ -316,7 +316,6 @@ namespace IxtaVel.PG
         {
             try
             {
-                bool flag = e.Result.ResponseStatus;
                 string strMessage = e.Result.ResponseString;
                 Clear();
                 FTSLMessageBox.Show(strMessage);

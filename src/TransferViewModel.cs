@@ -465,8 +465,6 @@ namespace IxtaVel.PG
             DicBankAcctNos = new ObservableCollection<SLDictionary>();
             hdProduct = User.UserProduct;
 
-            string strGetPGProductBankDetailsRequest = CommonMethods.Encrypt(PGMethods.CreateProductsRequest());
-
             //  Service for Input Parameters for TransferValidation Page -- GetPGProductBankDetails
             wcfClient.GetPGProductBankDetailsCompleted += wcfClient_GetPGProductBankDetailsCompleted;
             wcfClient.GetPGProductBankDetailsAsync(User.UserId, User.GroupId);
@@ -534,7 +532,7 @@ namespace IxtaVel.PG
             var selectedBankDetails = from b in BankDetailsList where b.Split('|')[1] == strBankId select b;
 
             // Amount entry is shown only when field 17 of the first matching bank record is "1".
-            IsAmountVisible = (selectedBankDetails.FirstOrDefault().Split('|')[17]).ToString() == "1" ? true : false;
+            IsAmountVisible = selectedBankDetails.FirstOrDefault().Split('|')[17] == "1";
 
             DicMappedBanks.Clear();
             var dicMappedBank = from x in selectedBankDetails
@@ -554,7 +552,7 @@ namespace IxtaVel.PG
 
             // The mapped-bank chooser is shown only when the selected bank has more than one
             // mapped entry. A single entry is selected silently.
-            IsMappedBankVisible = DicMappedBanks.Count > 1 ? true : false;
+            IsMappedBankVisible = DicMappedBanks.Count > 1;
         }
 
         public void FillBankAcct(string strBankId)
@@ -613,8 +611,6 @@ namespace IxtaVel.PG
         {
             try
             {
-                string strMappedBankCode = SplitArrayValues(SelectedMappedBank, 0);
-
                 string strSelectedBankId = SplitArrayValues(SelectedMappedBank, 1);
 
                 string strMappedBankId = SplitArrayValues(SelectedMappedBank, 2);
@@ -664,11 +660,11 @@ namespace IxtaVel.PG
                 {
                     LanteTorAllied objLanteTorAllied = new LanteTorAllied(strurl);
 
-                    Grid row = Application.Current.RootVisual as Grid;
+                    Grid objRootGrid = Application.Current.RootVisual as Grid;
 
-                    objLanteTorAllied.Height = row.ActualHeight - 200;
-                    objLanteTorAllied.Width = row.ActualWidth - 200;
-                    objLanteTorAllied.Position(Anchor.Center, row, Anchor.Center);
+                    objLanteTorAllied.Height = objRootGrid.ActualHeight - 200;
+                    objLanteTorAllied.Width = objRootGrid.ActualWidth - 200;
+                    objLanteTorAllied.Position(Anchor.Center, objRootGrid, Anchor.Center);
 
                     objLanteTorAllied.ShowModal();
                 }
@@ -782,8 +778,6 @@ namespace IxtaVel.PG
         {
             string strBankCode = SplitArrayValues(strMappedBankId, 0);
             string strBankId = SplitArrayValues(strMappedBankId, 1);
-            string strMappedBankId1 = SplitArrayValues(strMappedBankId, 2);
-            string strAgencyId = SplitArrayValues(strMappedBankId, 3);
             strBlockThirdParty = SplitArrayValues(strMappedBankId, 4);
 
             // Matches on field 2 of the bank record, which is position 1 of the packed key. Both
@@ -792,16 +786,15 @@ namespace IxtaVel.PG
 
             // Fields 12, 13 and 15 are "1"/other flags for hold, expiry date and release. Field 11
             // is the amount limit and field 14 the expiry range in days.
-            IsHoldExpiryDateVisible = (strArr[13]).ToString() == "1" ? true : false;
-            IsHoldVisible = (strArr[12]).ToString() == "1" ? true : false;
-            IsReleaseVisible = (strArr[15]).ToString() == "1" ? true : false;
+            IsHoldExpiryDateVisible = strArr[13] == "1";
+            IsHoldVisible = strArr[12] == "1";
+            IsReleaseVisible = strArr[15] == "1";
 
             IsModeVisible = IsHoldVisible || IsReleaseVisible;
 
-            sMinAmount = (strArr[11]).ToString();
-            string strBankGrpId = (strArr[16]).ToString();
+            sMinAmount = strArr[11];
 
-            strHoldExpiryRange = (strArr[14].ToString());
+            strHoldExpiryRange = strArr[14];
 
 
             if (strBlockThirdParty == "1")

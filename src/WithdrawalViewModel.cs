@@ -165,8 +165,8 @@ namespace IxtaVel.PG
                 string strResponse = e.Result.ResponseString;
                 strResponse = strResponse.Remove(strResponse.LastIndexOf('$'));
                 List<string> stringList = strResponse.Split(new char[] { '$' }).ToList();
-                IEnumerable<string[]> splitList = from index in stringList select index.Split('|');
-                List<PeriodicityData> pList = (from item in splitList select new PeriodicityData(item[0].ToString(), item[1].ToString(), item[2].ToString())).ToList();
+                IEnumerable<string[]> splitList = from record in stringList select record.Split('|');
+                List<PeriodicityData> pList = (from item in splitList select new PeriodicityData(item[0], item[1], item[2])).ToList();
                 
                 Products.AddRange(pList);
             }
