@@ -110,16 +110,15 @@ namespace IxtaVel.PG
             try
             {
                 HyperlinkButton hlCancelBtn = sender as HyperlinkButton;
-                object dgRow = hlCancelBtn.DataContext;
-                // The order id to cancel comes from the CommandParameter bound in the cancel link
+                // The request id to cancel comes from the CommandParameter bound in the cancel link
                 // template.
-                string strOrderId = hlCancelBtn.CommandParameter.ToString();
+                string strRequestId = hlCancelBtn.CommandParameter.ToString();
 
                 // Each click uses a new client, and the cancellation request is encrypted before
                 // it is sent.
                 PGWCFClient objWCFClient = new PGWCFClient();
                 string strCancelMessage =
-                    CommonMethods.Encrypt(PGMethods.CreateWithdrawalCancellationRequest(strOrderId));
+                    CommonMethods.Encrypt(PGMethods.CreateWithdrawalCancellationRequest(strRequestId));
 
                 objWCFClient.CancelWithdrawalRequestCompleted +=
                     new EventHandler<CancelWithdrawalRequestCompletedEventArgs>(client_CancelWithdrawalRequestCompleted);

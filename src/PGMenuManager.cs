@@ -49,12 +49,12 @@ namespace IxtaVel.PG
         {
             try
             {
-                PGView inqTrfFnds = new PGView(objMenu.MenuId);
-                inqTrfFnds.Height = 600;
-                inqTrfFnds.Width = 950;
+                PGView objPGView = new PGView(objMenu.MenuId);
+                objPGView.Height = 600;
+                objPGView.Width = 950;
                 // The window is centred on the main container before it is shown modally.
-                inqTrfFnds.Position(C1.Silverlight.Anchor.Center, UIManager.UIMainContainer, C1.Silverlight.Anchor.Center);
-                inqTrfFnds.ShowModal();
+                objPGView.Position(C1.Silverlight.Anchor.Center, UIManager.UIMainContainer, C1.Silverlight.Anchor.Center);
+                objPGView.ShowModal();
             }
             catch (Exception e)
             {

@@ -42,8 +42,8 @@ namespace IxtaVel.PG
         }
         void objReports_GetPayoutReportCompleted(object sender, ReportEventArgs e)
         {
-            bool isSucceedTransaction = e.BindableGridDataTable.lstGridDataRows.Any();
-            if (isSucceedTransaction)
+            bool recordsExist = e.BindableGridDataTable.lstGridDataRows.Any();
+            if (recordsExist)
                 ftrgucPayoutReport.lblNoDataExists.Visibility = Visibility.Collapsed;
             else
                 ftrgucPayoutReport.lblNoDataExists.Visibility = Visibility.Visible;
@@ -125,10 +125,9 @@ namespace IxtaVel.PG
             objViewModel.CheckPrimaryValidations();
             if (objViewModel.HasErrors)
                 return;
-            // FromDate and ToDate are nullable, and .Year on an empty value throws.
-            string strFromProduct = objViewModel.IsAll ? "0" : (objViewModel.FromDate.Year.ToString() + objViewModel.FromDate.Month.ToString("00") + objViewModel.FromDate.Day.ToString("00"));
-            string strToProduct = objViewModel.IsAll ? "0" : (objViewModel.ToDate.Year.ToString() + objViewModel.ToDate.Month.ToString("00") + objViewModel.ToDate.Day.ToString("00"));
-            objReports.GetPayoutReport(objViewModel.SelectedProduct.Key, 0, strFromProduct, strToProduct);
+            string strFromDate = objViewModel.IsAll ? "0" : (objViewModel.FromDate.Year.ToString() + objViewModel.FromDate.Month.ToString("00") + objViewModel.FromDate.Day.ToString("00"));
+            string strToDate = objViewModel.IsAll ? "0" : (objViewModel.ToDate.Year.ToString() + objViewModel.ToDate.Month.ToString("00") + objViewModel.ToDate.Day.ToString("00"));
+            objReports.GetPayoutReport(objViewModel.SelectedProduct.Key, 0, strFromDate, strToDate);
             ftrgucPayoutReport.progressBarSubmit.Show();
         }
     }

@@ -18,7 +18,7 @@ namespace IxtaVel.PG
 {
     public partial class TransferView : FTUserControl
     {
-        TransferViewModel objTreansViewModel;
+        TransferViewModel objTransferViewModel;
         FundsTransferReport ftReport;
         private string hdUrl;
         string hidFlagValue;
@@ -48,8 +48,8 @@ namespace IxtaVel.PG
         {
             InitializeComponent();
             progressBar.Show();
-            objTreansViewModel = new TransferViewModel();
-            DataContext = objTreansViewModel;
+            objTransferViewModel = new TransferViewModel();
+            DataContext = objTransferViewModel;
             // The page count falls back to 0 when the setting is empty; int.Parse throws on any
             // other non-numeric value.
             ftReport = new FundsTransferReport(string.IsNullOrEmpty(ConfigManager.PG_MiniReport_Page_Count) ? 0 : int.Parse(ConfigManager.PG_MiniReport_Page_Count), "");
@@ -63,7 +63,7 @@ namespace IxtaVel.PG
             DefaultFocusElement = cbProduct;
 
             // 30 ms per tick; each tick moves the logo strip by speed (5) pixels.
-            _timer.Interval = new TimeSpan(0, 0, 0, 0, 30);
+            _timer.Interval = new TimeSpan(0, 0, 0, 0, timerinterval);
         }
 
         void ftReport_evtReportLoadingCompleted()
@@ -129,18 +129,18 @@ namespace IxtaVel.PG
         }
 
 
-        void objTreansViewModel_evtInputDataLoaded()
+        void objTransferViewModel_evtInputDataLoaded()
         {
             isInputLoaded = true;
             HideBusyIndicator();
         }
 
-        void objTreansViewModel_evtTransferSubmitCompleted()
+        void objTransferViewModel_evtTransferSubmitCompleted()
         {
             progressBar.Hide();
             // The report refreshes only when the submit left no errors, so a failed transfer keeps
             // the current list.
-            if (!objTreansViewModel.HasErrors)
+            if (!objTransferViewModel.HasErrors)
                 ftReport.Refresh();
         }
 
@@ -170,8 +170,8 @@ namespace IxtaVel.PG
         void TransferView_Unloaded(object sender, RoutedEventArgs e)
         {
             rtbDownloadForm.RequestNavigate -= new EventHandler<C1.Silverlight.RichTextBox.RequestNavigateEventArgs>(rtbDownloadForm_RequestNavigate);
-            objTreansViewModel.evtTransferSubmitCompleted -= new TransferViewModel.TransferSubmitCompleted(objTreansViewModel_evtTransferSubmitCompleted);
-            objTreansViewModel.evtInputDataLoaded -= new TransferViewModel.InputDataLoaded(objTreansViewModel_evtInputDataLoaded);
+            objTransferViewModel.evtTransferSubmitCompleted -= new TransferViewModel.TransferSubmitCompleted(objTransferViewModel_evtTransferSubmitCompleted);
+            objTransferViewModel.evtInputDataLoaded -= new TransferViewModel.InputDataLoaded(objTransferViewModel_evtInputDataLoaded);
             ftReport.evtReportLoadingCompleted -= new FundsTransferReport.ReportLoadComplete(ftReport_evtReportLoadingCompleted);
             // Stopping the timer and detaching Tick stops scrolling while the view is off screen;
             // Loaded attaches it again, keeping one handler.
@@ -182,8 +182,8 @@ namespace IxtaVel.PG
         void TransferView_Loaded(object sender, RoutedEventArgs e)
         {
             rtbDownloadForm.RequestNavigate += new EventHandler<C1.Silverlight.RichTextBox.RequestNavigateEventArgs>(rtbDownloadForm_RequestNavigate);
-            objTreansViewModel.evtTransferSubmitCompleted += new TransferViewModel.TransferSubmitCompleted(objTreansViewModel_evtTransferSubmitCompleted);
-            objTreansViewModel.evtInputDataLoaded += new TransferViewModel.InputDataLoaded(objTreansViewModel_evtInputDataLoaded);
+            objTransferViewModel.evtTransferSubmitCompleted += new TransferViewModel.TransferSubmitCompleted(objTransferViewModel_evtTransferSubmitCompleted);
+            objTransferViewModel.evtInputDataLoaded += new TransferViewModel.InputDataLoaded(objTransferViewModel_evtInputDataLoaded);
             ftReport.evtReportLoadingCompleted += new FundsTransferReport.ReportLoadComplete(ftReport_evtReportLoadingCompleted);
 
             _timer.Tick += new EventHandler(Tick);
@@ -222,11 +222,11 @@ namespace IxtaVel.PG
         {
             // Validation runs first; the busy indicator and submit happen only when no errors
             // remain.
-            objTreansViewModel.CheckPrimaryValidations();
-            if (!objTreansViewModel.HasErrors)
+            objTransferViewModel.CheckPrimaryValidations();
+            if (!objTransferViewModel.HasErrors)
             {
                 progressBar.Show();
-                objTreansViewModel.Submit();
+                objTransferViewModel.Submit();
             }
         }
         private void btnClear_Click(object sender, RoutedEventArgs e)
@@ -234,7 +234,7 @@ namespace IxtaVel.PG
             FTSLMessageBox.Show("Are you sure you want to clear all the items?", "Transfer Fund", C1MessageBoxButton.YesNoCancel, (result) =>
             {
                 // Only Yes clears the form; No and Cancel leave it unchanged.
-                if (result == MessageBoxResult.Yes) objTreansViewModel.ClearFields("F");
+                if (result == MessageBoxResult.Yes) objTransferViewModel.ClearFields("F");
             });
         }
     }

@@ -95,14 +95,14 @@ namespace IxtaVel.PG.CustomControls
                 // The column Tag carries the FilterType set in AddGridDataColumns; a column whose
                 // Tag is null or not a FilterType throws here and the exception is logged below,
                 // so the filter opens with its stock content.
-                FilterType AutoNonAuto = (FilterType)e.Column.Tag;
+                FilterType columnFilterType = (FilterType)e.Column.Tag;
                 // The list box is edited while it is walked, so its items are first copied into
                 // lstFilterUnity; the loops below walk the copy, and removing from lstBox.Items
                 // during that walk cannot break the enumeration. The copy is cleared each time so
                 // entries from the previously opened column never leak in.
                 lstFilterUnity.Clear();
                 lstFilterUnity.AddRange(lstBox.Items);
-                if (AutoNonAuto == FilterType.Default)
+                if (columnFilterType == FilterType.Default)
                 {
                     if (e.Column is DataGridNumericColumn)
                     {
@@ -110,14 +110,13 @@ namespace IxtaVel.PG.CustomControls
                         // Every entry that is not a numeric filter is removed. When the multi-line
                         // numeric entry is met, the column's own inner numeric filter is added, so
                         // the list ends with the single-line numeric filter that the column owns.
-                        foreach (var ite in lstFilterUnity)
+                        foreach (IDataGridFilterUnity filterUnity in lstFilterUnity)
                         {
-                            IDataGridFilterUnity IDataGridFilter = ite as IDataGridFilterUnity;
-                            if (!(IDataGridFilter is DataGridNumericFilter))
-                                lstBox.Items.Remove(IDataGridFilter);
+                            if (!(filterUnity is DataGridNumericFilter))
+                                lstBox.Items.Remove(filterUnity);
                             // The multi-line entry is itself a numeric filter, so it is kept by
                             // the check above and the inner filter is added next to it.
-                            if (IDataGridFilter is C1.Silverlight.DataGrid.Filters.DataGridMultiLineNumericFilter)
+                            if (filterUnity is C1.Silverlight.DataGrid.Filters.DataGridMultiLineNumericFilter)
                             {
                                 DataGridNumericFilter numericFilter = (DataGridNumericFilter)filter.InnerControl;
 
@@ -130,12 +129,11 @@ namespace IxtaVel.PG.CustomControls
                     if (e.Column is DataGridTextColumn)
                     {
 
-                        foreach (var ite in lstFilterUnity)
+                        foreach (IDataGridFilterUnity filterUnity in lstFilterUnity)
                         {
-                            IDataGridFilterUnity IDataGridFilter = ite as IDataGridFilterUnity;
-                            if (!(IDataGridFilter is DataGridTextFilter))
-                                lstBox.Items.Remove(IDataGridFilter);
-                            if (IDataGridFilter is C1.Silverlight.DataGrid.Filters.DataGridMultiLineTextFilter)
+                            if (!(filterUnity is DataGridTextFilter))
+                                lstBox.Items.Remove(filterUnity);
+                            if (filterUnity is C1.Silverlight.DataGrid.Filters.DataGridMultiLineTextFilter)
                             {
                                 DataGridTextFilter textFilter = (DataGridTextFilter)filter.InnerControl;
                                 lstBox.Items.Add(textFilter);
@@ -149,12 +147,11 @@ namespace IxtaVel.PG.CustomControls
                     if (e.Column is DataGridTemplateColumn)
                     {
 
-                        foreach (var ite in lstFilterUnity)
+                        foreach (IDataGridFilterUnity filterUnity in lstFilterUnity)
                         {
-                            IDataGridFilterUnity IDataGridFilter = ite as IDataGridFilterUnity;
-                            if (!(IDataGridFilter is DataGridTextFilter))
-                                lstBox.Items.Remove(IDataGridFilter);
-                            if (IDataGridFilter is C1.Silverlight.DataGrid.Filters.DataGridMultiLineTextFilter)
+                            if (!(filterUnity is DataGridTextFilter))
+                                lstBox.Items.Remove(filterUnity);
+                            if (filterUnity is C1.Silverlight.DataGrid.Filters.DataGridMultiLineTextFilter)
                             {
                                 DataGridTextFilter textFilter = (DataGridTextFilter)filter.InnerControl;
                                 lstBox.Items.Add(textFilter);
@@ -167,11 +164,10 @@ namespace IxtaVel.PG.CustomControls
                     // added back.
                     if (e.Column is DataGridComboBoxColumn)
                     {
-                        foreach (var ite in lstFilterUnity)
+                        foreach (IDataGridFilterUnity filterUnity in lstFilterUnity)
                         {
-                            IDataGridFilterUnity IDataGridFilter = ite as IDataGridFilterUnity;
-                            if (!(IDataGridFilter is DataGridComboBoxTextFilter))
-                                lstBox.Items.Remove(IDataGridFilter);
+                            if (!(filterUnity is DataGridComboBoxTextFilter))
+                                lstBox.Items.Remove(filterUnity);
 
                         }
 
@@ -183,13 +179,12 @@ namespace IxtaVel.PG.CustomControls
                         // Same pattern as for numeric columns: only date filters stay, and the
                         // column's inner date filter is added when the multi-line date entry is
                         // met.
-                        foreach (var ite in lstFilterUnity)
+                        foreach (IDataGridFilterUnity filterUnity in lstFilterUnity)
                         {
-                            IDataGridFilterUnity IDataGridFilter = ite as IDataGridFilterUnity;
-                            if (!(IDataGridFilter is DataGridDateTimeFilter))
-                                lstBox.Items.Remove(IDataGridFilter);
+                            if (!(filterUnity is DataGridDateTimeFilter))
+                                lstBox.Items.Remove(filterUnity);
 
-                            if (IDataGridFilter is C1.Silverlight.DataGrid.Filters.DataGridMultiLineDateTimeFilter)
+                            if (filterUnity is C1.Silverlight.DataGrid.Filters.DataGridMultiLineDateTimeFilter)
                             {
                                 DataGridDateTimeFilter DateTimeFilter = (DataGridDateTimeFilter)filter.InnerControl;
                                 lstBox.Items.Add(DateTimeFilter);
@@ -199,20 +194,19 @@ namespace IxtaVel.PG.CustomControls
 
                     }
                 }
-                else if (AutoNonAuto == FilterType.Auto)
+                else if (columnFilterType == FilterType.Auto)
                 {
                     // Auto columns keep only the multi-value (pick-list) filter, and its list is
                     // refilled on every opening, so the choices follow the current data.
-                    foreach (var ite in lstFilterUnity)
+                    foreach (IDataGridFilterUnity filterUnity in lstFilterUnity)
                     {
-                        IDataGridFilterUnity IDataGridFilter = ite as IDataGridFilterUnity;
-                        if (!(IDataGridFilter is DataGridMultiValueFilter))
+                        if (!(filterUnity is DataGridMultiValueFilter))
                         {
-                            lstBox.Items.Remove(IDataGridFilter);
+                            lstBox.Items.Remove(filterUnity);
                         }
                         else
                         {
-                            GetFilteredSource(e.Column, (DataGridMultiValueFilter)IDataGridFilter);
+                            GetFilteredSource(e.Column, (DataGridMultiValueFilter)filterUnity);
                         }
 
 
@@ -225,22 +219,20 @@ namespace IxtaVel.PG.CustomControls
                     if (e.Column is DataGridNumericColumn)
                     {
 
-                        foreach (var ite in lstFilterUnity)
+                        foreach (IDataGridFilterUnity filterUnity in lstFilterUnity)
                         {
-                            IDataGridFilterUnity IDataGridFilter = ite as IDataGridFilterUnity;
-                            if (IDataGridFilter is DataGridTextFilter || IDataGridFilter is C1.Silverlight.DataGrid.Filters.DataGridMultiLineTextFilter)
-                                lstBox.Items.Remove(IDataGridFilter);
+                            if (filterUnity is DataGridTextFilter || filterUnity is C1.Silverlight.DataGrid.Filters.DataGridMultiLineTextFilter)
+                                lstBox.Items.Remove(filterUnity);
 
                         }
                     }
                     // In NonAuto mode the multi-value filter is refilled for every column type,
                     // not only for numeric columns.
-                    foreach (var ite in lstFilterUnity)
+                    foreach (IDataGridFilterUnity filterUnity in lstFilterUnity)
                     {
-                        IDataGridFilterUnity IDataGridFilter = ite as IDataGridFilterUnity;
-                        if (IDataGridFilter is DataGridMultiValueFilter)
+                        if (filterUnity is DataGridMultiValueFilter)
                         {
-                            GetFilteredSource(e.Column, (DataGridMultiValueFilter)IDataGridFilter);
+                            GetFilteredSource(e.Column, (DataGridMultiValueFilter)filterUnity);
                         }
 
                     }
@@ -506,9 +498,8 @@ namespace IxtaVel.PG.CustomControls
                     gridColumn.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                     break;
                 case "20":
-                    DataGridComboBoxColumn gridColumnComboBoxTextFilter = new DataGridComboBoxColumn();
-                    gridColumnComboBoxTextFilter.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
-                    gridColumn = gridColumnComboBoxTextFilter;
+                    gridColumn = new DataGridComboBoxColumn();
+                    gridColumn.HorizontalAlignment = System.Windows.HorizontalAlignment.Left;
                     break;
                 case "Prev.Close":
                     gridColumn = new DataGridTextColumn();
@@ -671,23 +662,20 @@ namespace IxtaVel.PG.CustomControls
                     gridColumn.CanUserSort = false;
                     break;
                 case "2":
-                    DataGridTemplateColumn firstTemplateColumn = new DataGridTemplateColumn();
-                    gridColumn = firstTemplateColumn;
+                    gridColumn = new DataGridTemplateColumn();
                     break;
                 case "5":
-                    DataGridTemplateColumn firstTemplateColumnEx = new DataGridTemplateColumn();
-                    gridColumn = firstTemplateColumnEx;
+                    gridColumn = new DataGridTemplateColumn();
                     break;
 
                 case "999":
-                    DataGridTemplateColumn secondTemplateColumn = new DataGridTemplateColumn();
-                    gridColumn = secondTemplateColumn;
+                    gridColumn = new DataGridTemplateColumn();
                     break;
 
                 case "992":
-                    DataGridTemplateColumn thirdTemplateColumnEx = new DataGridTemplateColumn();
-                    thirdTemplateColumnEx.CellTemplate = Resources["RefreshLinkTemplate"] as System.Windows.DataTemplate;
-                    gridColumn = thirdTemplateColumnEx;
+                    DataGridTemplateColumn refreshColumn = new DataGridTemplateColumn();
+                    refreshColumn.CellTemplate = Resources["RefreshLinkTemplate"] as System.Windows.DataTemplate;
+                    gridColumn = refreshColumn;
                     break;
                 case "900900":
                     DataGridTemplateColumn actionColumn = new DataGridTemplateColumn();
@@ -732,19 +720,19 @@ namespace IxtaVel.PG.CustomControls
                     gridColumn = new DataGridTextColumn();
                     break;
             }
-            return gridColumn as DataGridColumn;
+            return gridColumn;
         }
         /// <summary>
         /// Returns the items that pass every other column's filter, joined with And, and ignores
         /// this column's own filter, so a pick list still offers values the current column has
-        /// already excluded. The column must belong to a C1DataGrid or the cast throws. When no
-        /// other filter applies, the source comes back as it is.
+        /// already excluded. The column must belong to a grid. When no other filter applies, the
+        /// source comes back as it is.
         /// </summary>
         public IEnumerable<T> GetAutoFilterValues<T>(IEnumerable<T> source, DataGridColumn column)
         {
-            var collection = (C1DataGrid)column.DataGrid;
+            C1DataGrid dataGrid = column.DataGrid;
 
-            var filters = collection.FilteredColumns
+            var filters = dataGrid.FilteredColumns
                                .Where(c => c != column)
                                .Select(c => new DataGridColumnValue<DataGridFilterState>(c, c.FilterState));
 
