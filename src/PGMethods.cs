@@ -666,9 +666,6 @@ namespace IxtaVel.PG
             return strValue;
         }
 
-        #region NEWCHANGES
-
-
         /// <summary>
         /// Converts From Mapped Segment Id To Normal
         /// </summary>
@@ -1434,7 +1431,6 @@ namespace IxtaVel.PG
 
             return strRequest.ToString();
         }
-        #endregion
         #endregion
     }
 }
