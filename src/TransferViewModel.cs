@@ -1023,7 +1023,7 @@ namespace IxtaVel.PG
         private void FillBankList(bool isImageAvailable)
         {
             Dictionary<string, SLDataRow>.ValueCollection coll = ds.Tables["2"].Rows.Values;
-            string strBanksCommaSeparated = string.Empty;
+            string strBankNames = string.Empty;
             Dictionary<string, string> dic = new Dictionary<string, string>();
 
             if (isImageAvailable)
@@ -1050,16 +1050,16 @@ namespace IxtaVel.PG
                     if (!dic.Keys.Contains(drRow["sMasterBankId"].ToString()))
                     {
                         dic.Add(drRow["sMasterBankId"].ToString(), drRow["sBankName"].ToString());
-                        strBanksCommaSeparated += drRow["sBankName"].ToString() + " | ";
+                        strBankNames += drRow["sBankName"].ToString() + " | ";
                     }
                 }
 
                 // The loop leaves a trailing " | ". When the last '|' sits second from the end, it
                 // is cut. For example, "A | B | " becomes "A | B ".
-                if (strBanksCommaSeparated.LastIndexOf('|') == (strBanksCommaSeparated.Length - 2))
-                    strBanksCommaSeparated = strBanksCommaSeparated.Substring(0, strBanksCommaSeparated.LastIndexOf('|'));
+                if (strBankNames.LastIndexOf('|') == (strBankNames.Length - 2))
+                    strBankNames = strBankNames.Substring(0, strBankNames.LastIndexOf('|'));
 
-                SupportedBankNames = strBanksCommaSeparated;
+                SupportedBankNames = strBankNames;
                 SupportedBankNameCollection = dic;
                 RaisePropertyChanged("SupportedBankNameCollection");
                 IsBankNameListVisible = true;

@@ -255,11 +255,11 @@ namespace IxtaVel.PG.CustomControls
         /// The source items expose Key for display and Value for the filter value, so
         /// ReportFilterHelper.AutoFilter must return items with those two members.
         /// </summary>
-        private void GetFilteredSource(DataGridColumn boundColumn, DataGridMultiValueFilter ite)
+        private void GetFilteredSource(DataGridColumn boundColumn, DataGridMultiValueFilter multiValueFilter)
         {
-            ite.ItemsSource = ReportFilterHelper.AutoFilter(boundColumn);
-            ite.DisplayMemberPath = "Key";
-            ite.ValueMemberPath = "Value";
+            multiValueFilter.ItemsSource = ReportFilterHelper.AutoFilter(boundColumn);
+            multiValueFilter.DisplayMemberPath = "Key";
+            multiValueFilter.ValueMemberPath = "Value";
         }
 
         /// <summary>
