@@ -196,7 +196,7 @@ namespace IxtaVel.PG
                 PGWCFClient wcfClient = new PGWCFClient();
                 // Throws if either selection is null; the exception is logged and no request is
                 // sent.
-                string strRequest = CommonMethods.Encrypt(PGMethods.CreateAllocationSubmitRequest(SelectedFromProduct.ProductId.ToString(), SelectedToProduct.ProductId.ToString(), AllocAmount.ToString()));
+                string strRequest = CommonMethods.Encrypt(PGMethods.CreateAllocationSubmitRequest(SelectedFromProduct.ProductId, SelectedToProduct.ProductId, AllocAmount.ToString()));
                 wcfClient.SubmitAllocationRequestCompleted += new EventHandler<SubmitAllocationRequestCompletedEventArgs>(wcfClient_SubmitAllocationRequestCompleted);
                 wcfClient.SubmitAllocationRequestAsync(strRequest);
             }
