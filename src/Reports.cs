@@ -58,32 +58,7 @@ namespace IxtaVel.PG
         void bgwFundsReport_DoWork(object sender, DoWorkEventArgs e)
         {
             IxtaVel.PG.PGWCF.GetFundsReportCompletedEventArgs objEventargs = e.Argument as IxtaVel.PG.PGWCF.GetFundsReportCompletedEventArgs;
-            // Each worker fills args of its own and hands them on as its result, so requests
-            // that overlap keep their own rows.
-            ReportEventArgs objReportArgs = new ReportEventArgs();
-            e.Result = objReportArgs;
-            // ValidateSession runs before the Error and ResponseStatus checks, so it sees the
-            // result even for failed calls. If e.Argument is not the expected type, objEventargs
-            // is null and this line throws. BackgroundWorker then reports that through
-            // RunWorkerCompleted's Error, which is shown, and listeners receive empty args.
-            CommonMethods.ValidateSession(objEventargs.Result);
-            // On a service error or a false ResponseStatus nothing is filled in, so listeners get
-            // a ReportEventArgs whose bindable members are unset. They must check for that rather
-            // than assume data.
-            if (objEventargs.Error == null && objEventargs.Result != null && objEventargs.Result.ResponseStatus)
-            {
-                SLDataSet objResultData = objEventargs.Result.ResponseSLDataSet;
-                // ReportsDataTable is shared by all four reports. When requests overlap, the last
-                // worker to finish overwrites it, so each worker fills its args from its own table,
-                // and listeners read the table from the event args, not from this property.
-                GridDataTable objReportTable = GenerateFormattedGridDataSet(objResultData, false);
-                ReportsDataTable = objReportTable;
-                AddExtraColumns(objReportTable);
-
-                objReportArgs.BindableGridDataTable = objReportTable;
-                objReportArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(objReportTable.lstGridDataRows);
-                objReportArgs.BindableDataColumns = objReportTable.lstGridDataColumns;
-            }
+            e.Result = CreateReportArgs(objEventargs.Error, objEventargs.Result);
         }
 
         /// <summary>
@@ -190,20 +165,7 @@ namespace IxtaVel.PG
         void bgwFundAllocReport_DoWork(object sender, DoWorkEventArgs e)
         {
             IxtaVel.PG.PGWCF.GetFundAllocationReportCompletedEventArgs objEventargs = e.Argument as IxtaVel.PG.PGWCF.GetFundAllocationReportCompletedEventArgs;
-            ReportEventArgs objReportArgs = new ReportEventArgs();
-            e.Result = objReportArgs;
-            CommonMethods.ValidateSession(objEventargs.Result);
-            if (objEventargs.Error == null && objEventargs.Result != null && objEventargs.Result.ResponseStatus)
-            {
-                SLDataSet objResultData = objEventargs.Result.ResponseSLDataSet;
-                GridDataTable objReportTable = GenerateFormattedGridDataSet(objResultData, false);
-                ReportsDataTable = objReportTable;
-                AddExtraColumns(objReportTable);
-
-                objReportArgs.BindableGridDataTable = objReportTable;
-                objReportArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(objReportTable.lstGridDataRows);
-                objReportArgs.BindableDataColumns = objReportTable.lstGridDataColumns;
-            }
+            e.Result = CreateReportArgs(objEventargs.Error, objEventargs.Result);
         }
 
         void bgwFundAllocReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -297,20 +259,7 @@ namespace IxtaVel.PG
         void bgwFundWithdrawReport_DoWork(object sender, DoWorkEventArgs e)
         {
             IxtaVel.PG.PGWCF.GetFundWithdrawReportCompletedEventArgs objEventargs = e.Argument as IxtaVel.PG.PGWCF.GetFundWithdrawReportCompletedEventArgs;
-            ReportEventArgs objReportArgs = new ReportEventArgs();
-            e.Result = objReportArgs;
-            CommonMethods.ValidateSession(objEventargs.Result);
-            if (objEventargs.Error == null && objEventargs.Result != null && objEventargs.Result.ResponseStatus)
-            {
-                SLDataSet objResultData = objEventargs.Result.ResponseSLDataSet;
-                GridDataTable objReportTable = GenerateFormattedGridDataSet(objResultData, false);
-                ReportsDataTable = objReportTable;
-                AddExtraColumns(objReportTable);
-
-                objReportArgs.BindableGridDataTable = objReportTable;
-                objReportArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(objReportTable.lstGridDataRows);
-                objReportArgs.BindableDataColumns = objReportTable.lstGridDataColumns;
-            }
+            e.Result = CreateReportArgs(objEventargs.Error, objEventargs.Result);
         }
 
         void bgwFundWithdrawReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -394,20 +343,7 @@ namespace IxtaVel.PG
         void bgwPayoutReport_DoWork(object sender, DoWorkEventArgs e)
         {
             IxtaVel.PG.PGWCF.GetPayoutReportCompletedEventArgs objEventargs = e.Argument as IxtaVel.PG.PGWCF.GetPayoutReportCompletedEventArgs;
-            ReportEventArgs objReportArgs = new ReportEventArgs();
-            e.Result = objReportArgs;
-            CommonMethods.ValidateSession(objEventargs.Result);
-            if (objEventargs.Error == null && objEventargs.Result != null && objEventargs.Result.ResponseStatus)
-            {
-                SLDataSet objResultData = objEventargs.Result.ResponseSLDataSet;
-                GridDataTable objReportTable = GenerateFormattedGridDataSet(objResultData, false);
-                ReportsDataTable = objReportTable;
-                AddExtraColumns(objReportTable);
-
-                objReportArgs.BindableGridDataTable = objReportTable;
-                objReportArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(objReportTable.lstGridDataRows);
-                objReportArgs.BindableDataColumns = objReportTable.lstGridDataColumns;
-            }
+            e.Result = CreateReportArgs(objEventargs.Error, objEventargs.Result);
         }
 
         void bgwPayoutReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -447,6 +383,36 @@ namespace IxtaVel.PG
         }
         #endregion
         #region Underlying
+        /// <summary>
+        /// Each worker fills args of its own and hands them on as its result, so requests that
+        /// overlap keep their own rows. Reading the reply to pass it in throws for a failed call,
+        /// and ValidateSession throws without a session; BackgroundWorker then
+        /// reports that through RunWorkerCompleted's Error, which is shown, and listeners receive
+        /// empty args. On a false ResponseStatus nothing is filled in, so listeners get a
+        /// ReportEventArgs whose bindable members are unset; they must check for that rather than
+        /// assume data.
+        /// </summary>
+        private ReportEventArgs CreateReportArgs(Exception objError, WebGenericResponse objResponse)
+        {
+            ReportEventArgs objReportArgs = new ReportEventArgs();
+            CommonMethods.ValidateSession(objResponse);
+            if (objError == null && objResponse != null && objResponse.ResponseStatus)
+            {
+                SLDataSet objResultData = objResponse.ResponseSLDataSet;
+                // ReportsDataTable is shared by all four reports. When requests overlap, the last
+                // worker to finish overwrites it, so each worker fills its args from its own table,
+                // and listeners read the table from the event args, not from this property.
+                GridDataTable objReportTable = GenerateFormattedGridDataSet(objResultData, false);
+                ReportsDataTable = objReportTable;
+                AddExtraColumns(objReportTable);
+
+                objReportArgs.BindableGridDataTable = objReportTable;
+                objReportArgs.BindableDataSources["TBData"] = DataSourceCreator.ToDataSource(objReportTable.lstGridDataRows);
+                objReportArgs.BindableDataColumns = objReportTable.lstGridDataColumns;
+            }
+            return objReportArgs;
+        }
+
         /// <summary>
         /// Appends two hidden columns and fills every row with a fresh Guid and "0". Run this only
         /// after the rows are built, because rows added later get neither value.
